@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Dashboard : MonoBehaviour {
+
+	void abrir () {
+        AchievementOF.mostrarAchievements();
+	}
+
+}

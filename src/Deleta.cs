@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class Deleta : MonoBehaviour {
+	
+	public GameObject[] o;
+	
+	private int index;
+	
+	// Use this for initialization
+	void Start () {
+		index = 0;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		// On the first Update, every prefab is created here and destroyed in the same frame. The
+		// next Update removes this object. An empty array removes it at once.
+		if(index >= o.Length)
+		{
+			Destroy(gameObject);
+		}
+		Vector3 p = transform.position;
+			while(index < o.Length){
+				GameObject g = (GameObject) Instantiate(o[index], p, transform.rotation);
+				Destroy(g);
+				
+				index++;
+			}
+		
+	}
+}
