@@ -196,9 +196,7 @@ public class Achievement : MonoBehaviour {
 			PlayerPrefs.SetInt ("towerspecial",0);
 			PlayerPrefs.SetInt (TotalScores, 0);
 		}
-		// died is never read back from "MORREU", so a death only counts within the current
-		// session.
-		died = false;
+		died = (PlayerPrefs.GetInt ("MORREU") > 0);
 		
 		usedcannon = (PlayerPrefs.GetInt ("USOUCANNON") > 0);
 		usedball = (PlayerPrefs.GetInt ("USOUBALL") > 0);
@@ -235,8 +233,8 @@ public class Achievement : MonoBehaviour {
 		boxboss =  (PlayerPrefs.GetInt ("Boss01") > 0);
 		towerboss =  (PlayerPrefs.GetInt ("Boss01") > 0);
 		maskboss = (PlayerPrefs.GetInt ("Boss01") > 0);
-		// killedsimple is true only when none of the three special flags is set.
-		killedsimple = (!boxspecial && !towerspecial && !maskspecial);
+		// killedsimple is true only when all three special flags are set.
+		killedsimple = (boxspecial && towerspecial && maskspecial);
 		
 		
 		// buytraps needs all six traps; buyballs needs balls 2 to 6, since ball 1 has no flag.
@@ -303,8 +301,7 @@ public class Achievement : MonoBehaviour {
 			PlayerPrefs.SetInt(catid, pontos);
 		}
 	public static void boughtTrap (int x){
-		// Any positive x also marks trap 1, so buying trap 3 sets both trap1 and trap3.
-		if (!trap1 && x > 0) {
+		if (!trap1 && x == 1) {
 			PlayerPrefs.SetInt("COMPROUTRAP01",1);
 			trap1 = true;
 			print("trap01");}
@@ -411,6 +408,8 @@ public class Achievement : MonoBehaviour {
 	public static void nothard(){
 		
 		if(MAINSCRIPT.NIVELDIF < 2 && !playednothard){
+			playednothard = true;
+			PlayerPrefs.SetInt("JogouNoFacil",1);
 		}
 	}
 	public static void die(){
@@ -494,7 +493,7 @@ public class Achievement : MonoBehaviour {
 			
 			// Checked after the mask kill, so it depends on the special flags set by earlier box
 			// and tower kills in this state.
-			if (!usedspecial && !boxspecial && !towerspecial && !killedsimple) {
+			if (!usedspecial && boxspecial && towerspecial && !killedsimple) {
 				killedsimple = true;
 				
 				PlayerPrefs.SetInt(MatouBossesSimple, 1);

@@ -131,7 +131,7 @@ public class CompraBalls : MonoBehaviour
 		// The ball is added before the balance is saved.
 		int i = PlayerPrefs.GetInt("BALL0" + (this.index + 1));
 		PlayerPrefs.SetInt("BALL0" + (this.index + 1), i + 1);
-		AchievementOF.boughtBall(this.index + 1);
+		Achievement.boughtBall(this.index + 1);
 		num -= array[this.index];
 		this.quant[this.index].Text = this.qText(PlayerPrefs.GetInt("BALL0" + (this.index + 1)));
 		this.moeda.Play();

@@ -90,7 +90,7 @@ public class CompraCannons : MonoBehaviour {
             buy.active = false;
             PlayerPrefs.SetInt("CANNSEC", 2);
             GameAnalytics.TrackEvent("PlushStore", "Select", "CANNON02", 0);
-            AchievementOF.boughtCannon(2);
+            Achievement.boughtCannon(2);
         }
         else buy.active = true;
     }
@@ -103,7 +103,7 @@ public class CompraCannons : MonoBehaviour {
             buy.active = false;
             PlayerPrefs.SetInt("CANNSEC", 3);
             GameAnalytics.TrackEvent("PlushStore", "Select", "CANNON03", 0);
-            AchievementOF.boughtCannon(3);
+            Achievement.boughtCannon(3);
         }
         else buy.active = available[2];
     }
@@ -133,7 +133,7 @@ public class CompraCannons : MonoBehaviour {
                 owned[1] = true;
 
 
-                AchievementOF.boughtCannon(2);
+                Achievement.boughtCannon(2);
                 break;
 
             case 3:
@@ -146,7 +146,7 @@ public class CompraCannons : MonoBehaviour {
 
                 credit -= 200;
 
-                AchievementOF.boughtCannon(3);
+                Achievement.boughtCannon(3);
                 break;
         }
 

@@ -122,7 +122,7 @@ public class CompraTraps : MonoBehaviour
         rtraps[index].enabled = false;
 
         PlayerPrefs.SetInt("TRAP0" + (index + 1), 1);
-        AchievementOF.boughtTrap(index+1);
+        Achievement.boughtTrap(index+1);
         renderers[index].material = materialpb[index];
         precos[index].ToggleState();
         owned[index] = true;

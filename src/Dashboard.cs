@@ -3,7 +3,7 @@ using UnityEngine;
 public class Dashboard : MonoBehaviour {
 
 	void abrir () {
-        AchievementOF.mostrarAchievements();
+        Achievement.mostrarAchievements();
 	}
 
 }

@@ -134,7 +134,6 @@ public class EZTraps : MonoBehaviour {
 				// are ignored.
 				if (hit.collider == area){
 					Vector3 pos = hit.point;
-					usada[seleciona]=true;
 					Traps[ordem[seleciona]].transform.parent = null;
 					Traps[ordem[seleciona]].transform.position= new Vector3(pos.x, pos.y+offset[ordem[seleciona]], pos.z);
 					
@@ -176,7 +175,6 @@ public class EZTraps : MonoBehaviour {
 				if (Physics.Raycast(r, out hit) && ordem[seleciona]!=-1) {
 					if (hit.collider == area){
 						Vector3 pos = hit.point;
-						usada[seleciona]=true;
 						Traps[ordem[seleciona]].transform.parent = null;
 						Traps[ordem[seleciona]].transform.position= new Vector3(pos.x, pos.y+offset[ordem[seleciona]], pos.z);
 						
@@ -231,7 +229,7 @@ public class EZTraps : MonoBehaviour {
 	/// </summary>
 	void selecionaf(int i){
 		seleciona = i;
-		usada[i]=false;
+		usada[ordem[i]]=false;
 		Traps[ordem[seleciona]].transform.parent = botoes[seleciona].transform;
 		Traps[ordem[seleciona]].transform.localPosition=new Vector3(0.0f, GUIoffsetY[ordem[i]], 0.0f);
 		Traps[ordem[seleciona]].transform.rotation = rotacoes[ordem[seleciona]];

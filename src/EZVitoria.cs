@@ -53,11 +53,11 @@ public class EZVitoria : MonoBehaviour {
 		float desconto=((100-Gameplay.vida)/100f);
 		float pnt=totc*desconto;
 		totc=totc-((int )pnt);
-		AchievementOF.mandarLeaderboard(totc, AchievementOF.LevelScores);
+		Achievement.mandarLeaderboard(totc, Achievement.LevelScores);
 
 
-		AchievementOF.totalscore+=totc;
-		AchievementOF.mandarLeaderboard(AchievementOF.totalscore, AchievementOF.TotalScores);
+		Achievement.totalscore+=totc;
+		Achievement.mandarLeaderboard(Achievement.totalscore, Achievement.TotalScores);
 		// From here on totc is the new cash total, not the score. The cash is saved at once,
 		// before the count-up finishes.
 		totc+=Gameplay.dinheiro+PlayerPrefs.GetInt("CASH");

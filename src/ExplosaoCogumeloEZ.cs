@@ -36,13 +36,14 @@ public class ExplosaoCogumeloEZ : MonoBehaviour {
 			if(som && !som.isPlaying)
 				som.Play();
 		}
-		// After 4 s the saved volumes are restored and the effect destroys itself. At that point
-		// the ramp below has only reached half volume.
+		// After 4 s the saved volumes are restored and the effect destroys itself, skipping the
+		// ramp below, which has only reached half volume.
 		if(tempo>4) {
 			GUI.color=Color.clear;
 			MAINSCRIPT.VOL=vol;
 			MAINSCRIPT.SFX=sfx;
 			Destroy(gameObject);
+			return;
 		}
 		// The panel is dismissed once, at 2 s.
 		if(tempo>=2)

@@ -285,19 +285,19 @@ public class GamePlayGUI : MonoBehaviour {
 					// desbloquear
 					if (MAINSCRIPT.ESTACAO == 1) {
 						PlayerPrefs.SetInt("FallUnlocked", 1);
-						AchievementOF.unlock(2);
+						Achievement.unlock(2);
 					}
 					if (MAINSCRIPT.ESTACAO == 2) {
 						PlayerPrefs.SetInt("WinterUnlocked", 1);
-						AchievementOF.unlock(3);
+						Achievement.unlock(3);
 					}
 					if (MAINSCRIPT.ESTACAO == 3) {
 						PlayerPrefs.SetInt("GraveUnlocked", 1);
-						AchievementOF.unlock(4);
+						Achievement.unlock(4);
 					}
 					if (MAINSCRIPT.ESTACAO == 4) {
 						PlayerPrefs.SetInt("TrainUnlocked", 1);
-						AchievementOF.unlock(5);
+						Achievement.unlock(5);
 					}
 					manager.BringIn("win");
 					wait = true;
@@ -356,7 +356,7 @@ public class GamePlayGUI : MonoBehaviour {
 				
 				Time.timeScale = 0;
 				tempo = Time.realtimeSinceStartup;				
-				AchievementOF.die();
+				Achievement.die();
 			}
 			wait = true;
 			end = true;

@@ -28,8 +28,8 @@ public class Gameplay : MonoBehaviour {
 		COMBOS = 0;
 		// Level time starts at Setup.quarter0 and counts down to 0.
 		tempo = Setup.quarter0;
-		AchievementOF.usedspecial = false;
-		AchievementOF.nothard();
+		Achievement.usedspecial = false;
+		Achievement.nothard();
 		EfeitosSonoros.getInstance();
 		
 		

@@ -125,9 +125,6 @@ public class zombieFlying : zombie
 				{
 					base.transform.position = Vector3.Lerp(new Vector3(-5f, base.transform.position.y, base.transform.position.z), new Vector3(5f, base.transform.position.y, base.transform.position.z), 0.5f + num2 / 2f);
 				}
-				// This line overwrites the x set just above, so the sway is always the wide
-				// -10..10 range.
-				base.transform.position = Vector3.Lerp(new Vector3(-10f, base.transform.position.y, base.transform.position.z), new Vector3(10f, base.transform.position.y, base.transform.position.z), 0.5f + num2 / 2f);
 				base.transform.rotation = Quaternion.Slerp(Quaternion.Euler(0f, 25f, -15f), Quaternion.Euler(0f, -25f, 15f), 0.5f + num2 / 2f);
 				RaycastHit raycastHit;
 				raycastHit = default(RaycastHit);
@@ -192,7 +189,7 @@ public class zombieFlying : zombie
 				}
 				if (!this.invaded)
 				{
-					AchievementOF.killedBear();
+					Achievement.killedBear();
 				}
 				Gameplay.ursos--;
 				UnityEngine.Object.Destroy(base.gameObject);

@@ -132,10 +132,11 @@ public class zombierail : zombie
 		else if (this.destino && Vector3.Distance(base.transform.position, this.destino.transform.position) < 3f && !this.morre)
 		{
 			// On reaching a waypoint, walks on to its prev link; at the end of the chain the bear
-			// is removed without decrementing Gameplay.ursos.
-			this.destino = this.destino.GetComponent<nextWay>().prev.gameObject;
+			// is removed and counted off Gameplay.ursos.
+			this.destino = this.destino.GetComponent<nextWay>().prev;
 			if (this.destino == null)
 			{
+				Gameplay.ursos--;
 				UnityEngine.Object.Destroy(base.gameObject);
 				return;
 			}
@@ -214,7 +215,7 @@ public class zombierail : zombie
 				}
 				if (!this.invaded)
 				{
-					AchievementOF.killedBear();
+					Achievement.killedBear();
 				}
 				Gameplay.ursos--;
 				UnityEngine.Object.Destroy(base.gameObject);

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class canhao {
+	// True while the cannon is loading a shot.
+	public static bool carregando;
+}
