@@ -52,10 +52,12 @@ public class BearTests : SceneTest
 	{
 		Stage.Ground(11);
 		var castle = Stage.At("castelo", new Vector3(0, 0, 60));
+		var wall = Stage.At("ParedeE", Vector3.zero); wall.tag = "parede"; wall.AddComponent<Collider>();
 		var z = Fly(); z.distanciadedecida = 30; z.distanciakamikaze = 10;
 		float maxX = 0;
 		Assert.True(Host.RunUntil(() => { maxX = Mathf.Max(maxX, Mathf.Abs(z.transform.position.x)); return z.transform.position.z > 20; }));
 		Assert.InRange(maxX, 4.5f, 5.001f);
+		Assert.True(Physics.GetIgnoreCollision(z.collider, wall.collider));
 		Assert.InRange(z.transform.position.y, 5.49f, 7.01f);
 		Assert.True(Host.RunUntil(() => Vector3.Distance(z.transform.position, castle.transform.position) < 3, 40));
 	}

@@ -35,12 +35,14 @@ public class LevelTests : SceneTest
 	{
 		PlayerPrefs.SetInt("BALL02", 0); PlayerPrefs.SetInt("BALL03", 4);
 		Add<MusicEterna>("music");
-		var g = Level(3, 1);
+		var g = Level(1, 1);
 		Assert.Null(GameObject.Find("music"));
+		Assert.True(Physics.GetIgnoreLayerCollision(2, 15) && Physics.GetIgnoreLayerCollision(15, 15));
 		Assert.False(g.radioballs[1].gameObject.active); Assert.Equal(1, g.toggleballs[1].StateNum); Assert.Equal("04", g.toggleballs[2].Text);
-		Gameplay.pontos = 7; Gameplay.vida = 50; g.meter.transform.position = new Vector3(0, 2.5f, 0);
-		Host.Frame();
-		Assert.Equal("0007", g.ursos.Text); Assert.Equal(0.5f, g.vida.Value); Assert.Equal(0.5f, g.tiro.Value);
+		Gameplay.pontos = 12; Gameplay.vida = 50; g.meter.transform.position = new Vector3(0, 2.5f, 0);
+		Host.Frame(); Host.Frame();
+		Assert.Equal(new[] { TapjoyManager.ACTION_DEFEAT_10_ZOMBEARS }, TapjoyConnectHandler.Instance.ActionsCompleted);
+		Assert.Equal("0012", g.ursos.Text); Assert.Equal(0.5f, g.vida.Value); Assert.Equal(0.5f, g.tiro.Value);
 		Host.Press(KeyCode.Escape); Host.Frame();
 		Assert.True(Time.timeScale == 0 && Panel(g) == "pause" && AdWhirlLayout.Instance.Visible);
 		Host.Press(KeyCode.Escape); Host.Frame();

@@ -7,9 +7,8 @@ namespace com.galbelor.plugins {
 		public int X { get; private set; }
 		public int Y { get; private set; }
 		public bool Visible { get; private set; }
-		public int MaxWidth { get; private set; }
-		public int MaxHeight { get; private set; }
-		public int Rotations { get; private set; }
+		int MaxWidth { get; set; }
+		int MaxHeight { get; set; }
 
 		static AdWhirlLayout() {
 			UnityEngine.Host.OnReset += Instance.Clear;
@@ -22,7 +21,6 @@ namespace com.galbelor.plugins {
 			X = 0; Y = 0;
 			Visible = true;
 			MaxWidth = 320; MaxHeight = 50;
-			Rotations = 0;
 		}
 
 		public void setPosition(int x, int y) { X = x; Y = y; }
@@ -37,6 +35,6 @@ namespace com.galbelor.plugins {
 		public int getMaxWidth(bool calcScreenDensity) { return MaxWidth; }
 		public int getMaxHeight(bool calcScreenDensity) { return MaxHeight; }
 
-		public void rotateThreadedNow() { Rotations++; }
+		public void rotateThreadedNow() { }
 	}
 }

@@ -13,7 +13,6 @@ namespace com.galbelor.plugins {
 		public int BannerHeight { get; private set; }
 		public bool BannerShown { get; private set; }
 		public int OffersShown { get; private set; }
-		public int FeaturedAppDisplayCount { get; private set; }
 		public int FeaturedAppShown { get; private set; }
 		readonly List<string> actionsCompleted = new List<string>();
 		public IReadOnlyList<string> ActionsCompleted { get { return actionsCompleted; } }
@@ -33,7 +32,6 @@ namespace com.galbelor.plugins {
 			BannerX = 0; BannerY = 0; BannerWidth = 0; BannerHeight = 0;
 			BannerShown = false;
 			OffersShown = 0;
-			FeaturedAppDisplayCount = 0;
 			FeaturedAppShown = 0;
 			actionsCompleted.Clear();
 			gotPoints = spentPoints = awardedPoints = gotFeaturedApp = gotDisplayAd = false;
@@ -85,7 +83,7 @@ namespace com.galbelor.plugins {
 		public void hideBannerAd() { BannerShown = false; }
 		public void showOffers() { OffersShown++; }
 		public void actionComplete(string actionId) { actionsCompleted.Add(actionId); }
-		public void setFeaturedAppDisplayCount(int count) { FeaturedAppDisplayCount = count; }
+		public void setFeaturedAppDisplayCount(int count) { }
 		public void showFeaturedAppFullScreenAd() { FeaturedAppShown++; }
 	}
 }

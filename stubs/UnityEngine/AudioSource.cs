@@ -46,6 +46,5 @@ namespace UnityEngine
 			if (clip == null) return;
 			Played.Add((clip, volume));
 		}
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { PlayClipAtPoint(clip, position, 1f); }
 	}
 }

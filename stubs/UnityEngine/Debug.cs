@@ -6,7 +6,6 @@ namespace UnityEngine
 	public sealed class Debug
 	{
 		public static void Log(object message) { Write(message, Console.Out); }
-		public static void LogWarning(object message) { Write(message, Console.Out); }
 		public static void LogError(object message) { Write(message, Console.Error); }
 
 		static void Write(object message, System.IO.TextWriter to)
@@ -17,6 +16,5 @@ namespace UnityEngine
 		}
 
 		public static void DrawLine(Vector3 start, Vector3 end) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 	}
 }

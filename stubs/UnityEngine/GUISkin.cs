@@ -8,7 +8,6 @@ namespace UnityEngine
 	{
 		public string name = "";
 
-		public GUIStyle() { }
 		public GUIStyle(string name) { this.name = name; }
 	}
 

@@ -33,8 +33,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
 
-		public bool activeSelf { get { return selfActive; } }
-
 		public bool activeInHierarchy
 		{
 			get

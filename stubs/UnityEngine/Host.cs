@@ -9,7 +9,7 @@ namespace UnityEngine
 	{
 		public static event Action OnReset;
 
-		// Every Debug.Log / print line (LogWarning and LogError too).
+		// Every Debug.Log / print line (LogError too).
 		public static readonly List<string> Log = new List<string>();
 
 		// Every exception a script threw while called by the engine (the frame went on, as in Unity).

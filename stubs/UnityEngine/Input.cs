@@ -1,11 +1,9 @@
-// Stand-in for Unity's UnityEngine.Input, Touch, TouchPhase, KeyCode and DeviceOrientation: the host sets a frame's input.
+// Stand-in for Unity's UnityEngine.Input, Touch, KeyCode and DeviceOrientation: the host sets a frame's input.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-
 	public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
 
 	// Unity's values for the keys used.
@@ -24,20 +22,14 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		int finger;
 		Vector2 pos;
-		TouchPhase ph;
 
-		internal Touch(int fingerId, Vector2 position, TouchPhase phase)
+		internal Touch(Vector2 position)
 		{
-			finger = fingerId;
 			pos = position;
-			ph = phase;
 		}
 
-		public int fingerId { get { return finger; } }
 		public Vector2 position { get { return pos; } }
-		public TouchPhase phase { get { return ph; } }
 	}
 
 	public sealed class Input
@@ -77,7 +69,7 @@ namespace UnityEngine
 			if (clickPending)
 			{
 				mousePos = clickPos;
-				frameTouches = new Touch[] { new Touch(0, new Vector2(clickPos.x, clickPos.y), TouchPhase.Began) };
+				frameTouches = new Touch[] { new Touch(new Vector2(clickPos.x, clickPos.y)) };
 			}
 			clickPending = false;
 			keys.Clear();

@@ -30,8 +30,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int GetInstanceID() { return id; }
-
 		// A destroyed object compares equal to null, as in Unity.
 		static bool Same(Object a, Object b)
 		{

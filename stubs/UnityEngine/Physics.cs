@@ -11,9 +11,8 @@ namespace UnityEngine
 
 		public Ray(Vector3 origin, Vector3 direction) { o = origin; d = direction.normalized; }
 
-		public Vector3 origin { get { return o; } set { o = value; } }
-		public Vector3 direction { get { return d; } set { d = value.normalized; } }
-		public Vector3 GetPoint(float distance) { return o + d * distance; }
+		public Vector3 origin { get { return o; } }
+		public Vector3 direction { get { return d; } }
 	}
 
 	public struct RaycastHit
@@ -22,7 +21,6 @@ namespace UnityEngine
 		public Vector3 normal { get; set; }
 		public float distance { get; set; }
 		public Collider collider { get; set; }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
 	public static class Physics
@@ -38,23 +36,19 @@ namespace UnityEngine
 			Host.OnReset += delegate { ignoredLayers.Clear(); ignoredColliders.Clear(); };
 		}
 
-		public static void IgnoreLayerCollision(int layer1, int layer2) { IgnoreLayerCollision(layer1, layer2, true); }
-		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore)
+		public static void IgnoreLayerCollision(int layer1, int layer2)
 		{
 			if (layer1 < 0 || layer1 > 31 || layer2 < 0 || layer2 > 31)
 				throw new ArgumentException("layer numbers must be between 0 and 31");
-			var key = (Math.Min(layer1, layer2), Math.Max(layer1, layer2));
-			if (ignore) ignoredLayers.Add(key); else ignoredLayers.Remove(key);
+			ignoredLayers.Add((Math.Min(layer1, layer2), Math.Max(layer1, layer2)));
 		}
 		public static bool GetIgnoreLayerCollision(int layer1, int layer2)
 		{
 			return ignoredLayers.Contains((Math.Min(layer1, layer2), Math.Max(layer1, layer2)));
 		}
 
-		public static void IgnoreCollision(Collider collider1, Collider collider2) { IgnoreCollision(collider1, collider2, true); }
 		public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore)
 		{
-			if (collider1 == null || collider2 == null) return;
 			if (ignore) { ignoredColliders.Add((collider1, collider2)); ignoredColliders.Add((collider2, collider1)); }
 			else { ignoredColliders.Remove((collider1, collider2)); ignoredColliders.Remove((collider2, collider1)); }
 		}

@@ -27,37 +27,6 @@ namespace UnityEngine
 		{
 			return AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
 		}
-		public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
-
-		public Vector3 eulerAngles
-		{
-			get
-			{
-				// R = Ry * Rx * Rz: m12 = -sin x, m02/m22 give y, m10/m11 give z (in double for precision).
-				double n = (double)x * x + (double)y * y + (double)z * z + (double)w * w;
-				double s = n > 0 ? 2.0 / n : 0;
-				double m00 = 1 - s * ((double)y * y + (double)z * z), m02 = s * ((double)x * z + (double)w * y);
-				double m10 = s * ((double)x * y + (double)w * z), m11 = 1 - s * ((double)x * x + (double)z * z);
-				double m12 = s * ((double)y * z - (double)w * x), m20 = s * ((double)x * z - (double)w * y);
-				double m22 = 1 - s * ((double)x * x + (double)y * y);
-				double ex, ey, ez;
-				double sx = Math.Max(-1.0, Math.Min(1.0, -m12));
-				ex = Math.Asin(sx);
-				// At +-90 on X only y +- z is known: z is taken as 0.
-				if (Math.Abs(sx) > 0.9999999) { ey = Math.Atan2(-m20, m00); ez = 0; }
-				else { ey = Math.Atan2(m02, m22); ez = Math.Atan2(m10, m11); }
-				return new Vector3(Wrap(ex), Wrap(ey), Wrap(ez));
-			}
-		}
-
-		static float Wrap(double radians)
-		{
-			double d = radians * (180.0 / Math.PI);
-			d %= 360.0;
-			if (d < 0) d += 360.0;
-			if (d >= 360.0) d -= 360.0;
-			return (float)d;
-		}
 
 		// Rotation matrix of the (normalised) quaternion.
 		void ToMatrix(out float m00, out float m01, out float m02, out float m10, out float m11, out float m12, out float m20, out float m21, out float m22)

@@ -11,7 +11,7 @@ namespace UnityEngine
 
 		// Scaled by timeScale; equal to fixedDeltaTime during FixedUpdate.
 		public static float deltaTime { get { return inFixed ? fixedStep : frameDelta; } }
-		public static float fixedDeltaTime { get { return fixedStep; } set { fixedStep = value; } }
+		public static float fixedDeltaTime { get { return fixedStep; } }
 		public static float smoothDeltaTime { get { return smooth; } }
 		public static float time { get { return now; } }
 		public static float timeScale { get { return scale; } set { scale = value < 0f ? 0f : value; } }

@@ -1,11 +1,10 @@
 // Stand-in for Unity's UnityEngine.Transform: local pose, world pose composed through the parents, children.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Vector3 lp = Vector3.zero;
 		internal Quaternion lr = Quaternion.identity;
@@ -75,11 +74,8 @@ namespace UnityEngine
 			}
 		}
 
-		public int childCount { get { return children.Count; } }
 		public int GetChildCount() { return children.Count; }
 		public Transform GetChild(int index) { return children[index]; }
-
-		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		// Euler angles in degrees, about the local axes.
 		public void Rotate(float xAngle, float yAngle, float zAngle)
@@ -88,8 +84,6 @@ namespace UnityEngine
 		}
 
 		public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
-		public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
-		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
 
 		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
 		{

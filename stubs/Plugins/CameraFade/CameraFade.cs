@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class CameraFade : MonoBehaviour
 {
-	public Color currentColor = new Color(0, 0, 0, 0);
+	Color currentColor = new Color(0, 0, 0, 0);
 	Color fromColor = new Color(0, 0, 0, 0);
 	Color targetColor = new Color(0, 0, 0, 0);
 	float duration;

@@ -8,8 +8,8 @@ public class UIButton : MonoBehaviour
 	public string text = "";
 	public bool pixelPerfect;
 	public bool autoResize;
-	// Set by whoever presses the button (ACTIVE while held).
-	public CONTROL_STATE state = CONTROL_STATE.NORMAL;
+	// Nothing here presses the button, so it stays NORMAL (ACTIVE would be while held).
+	CONTROL_STATE state = CONTROL_STATE.NORMAL;
 
 	public string Text
 	{
@@ -20,6 +20,5 @@ public class UIButton : MonoBehaviour
 	public CONTROL_STATE controlState
 	{
 		get { return state; }
-		set { state = value; }
 	}
 }

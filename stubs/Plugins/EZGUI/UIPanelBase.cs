@@ -5,7 +5,7 @@ public class UIPanelBase : MonoBehaviour
 {
 	public int index;
 	// Shown after BringIn, hidden after Dismiss; the object stays active either way.
-	public bool shown;
+	bool shown;
 
 	public bool IsShown
 	{

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class UIPanelManager : MonoBehaviour
 {
-	public UIPanelBase curPanel;
+	UIPanelBase curPanel;
 
 	public UIPanelBase CurrentPanel
 	{

@@ -5,7 +5,7 @@ public class UIStateToggleBtn : MonoBehaviour
 {
 	public string text = "";
 	public int stateCount = 2;
-	public int curState;
+	int curState;
 
 	public string Text
 	{

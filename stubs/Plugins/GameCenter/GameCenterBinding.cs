@@ -9,7 +9,6 @@ public static class GameCenterBinding
 	static readonly Dictionary<string, float> achievements = new Dictionary<string, float>();
 	static readonly Dictionary<string, long> scores = new Dictionary<string, long>();
 	static string shownScreen;
-	static GameCenterLeaderboardTimeScope shownTimeScope;
 
 	static GameCenterBinding()
 	{
@@ -18,17 +17,14 @@ public static class GameCenterBinding
 			achievements.Clear();
 			scores.Clear();
 			shownScreen = null;
-			shownTimeScope = default(GameCenterLeaderboardTimeScope);
 		};
 	}
 
 	// Read-only state for a run: the percent kept for each achievement id (the highest reported),
-	// the last score for each leaderboard, the screen shown ("achievements", "leaderboard" or null)
-	// and the leaderboard's time scope.
+	// the last score for each leaderboard and the screen shown ("achievements", "leaderboard" or null).
 	public static IReadOnlyDictionary<string, float> Achievements { get { return achievements; } }
 	public static IReadOnlyDictionary<string, long> Scores { get { return scores; } }
 	public static string ShownScreen { get { return shownScreen; } }
-	public static GameCenterLeaderboardTimeScope ShownTimeScope { get { return shownTimeScope; } }
 
 	public static bool isGameCenterAvailable()
 	{
@@ -89,6 +85,5 @@ public static class GameCenterBinding
 		if (player == null)
 			return;
 		shownScreen = "leaderboard";
-		shownTimeScope = timeScope;
 	}
 }
