@@ -27,60 +27,31 @@ namespace UnityEngine
 		public void CallStatic(string methodName, params object[] args) { Invoke(null, methodName, args); }
 		public T CallStatic<T>(string methodName, params object[] args) { return Convert<T>(Invoke(null, methodName, args)); }
 
+		// The public method of that name taking that many arguments.
 		object Invoke(object target, string methodName, object[] args)
 		{
-			if (args == null) args = new object[0];
-			object[] plain = new object[args.Length];
-			for (int i = 0; i < args.Length; i++)
-			{
-				AndroidJavaObject jo = args[i] as AndroidJavaObject;
-				plain[i] = jo != null ? jo.Instance : args[i];
-			}
 			BindingFlags flags = BindingFlags.Public | (target == null ? BindingFlags.Static : BindingFlags.Instance);
-			MethodInfo fallback = null;
 			foreach (MethodInfo m in JavaType.GetMethods(flags))
-			{
-				if (m.Name != methodName) continue;
-				ParameterInfo[] ps = m.GetParameters();
-				if (ps.Length != plain.Length) continue;
-				if (fallback == null) fallback = m;
-				bool exact = true;
-				for (int i = 0; i < ps.Length; i++)
-					if (plain[i] != null && !ps[i].ParameterType.IsInstanceOfType(plain[i])) exact = false;
-				if (exact) return m.Invoke(target, plain);
-			}
-			if (fallback == null)
-				throw new Exception("java.lang.NoSuchMethodError: no method " + methodName + " with " + plain.Length + " arguments in " + JavaType.FullName);
-			ParameterInfo[] fps = fallback.GetParameters();
-			for (int i = 0; i < plain.Length; i++)
-				if (plain[i] is IConvertible && !fps[i].ParameterType.IsInstanceOfType(plain[i]))
-					plain[i] = System.Convert.ChangeType(plain[i], fps[i].ParameterType);
-			return fallback.Invoke(target, plain);
+				if (m.Name == methodName && m.GetParameters().Length == args.Length)
+					return m.Invoke(target, args);
+			throw new Exception("java.lang.NoSuchMethodError: no method " + methodName + " with " + args.Length + " arguments in " + JavaType.FullName);
 		}
 
+		// An object result comes back wrapped; a value as it is.
 		static T Convert<T>(object result)
 		{
-			if (typeof(AndroidJavaObject).IsAssignableFrom(typeof(T)))
-				return result == null ? default(T) : (T)(object)(result as AndroidJavaObject ?? new AndroidJavaObject(result));
 			if (result == null) return default(T);
-			if (result is T) return (T)result;
-			return (T)System.Convert.ChangeType(result, typeof(T));
+			if (typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject(result);
+			return (T)result;
 		}
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject
 	{
-		// The C# class whose FullName is the Java class name (inner classes: '$').
+		// The C# class of stubs/Android whose FullName is the Java class name.
 		public AndroidJavaClass(string className)
 		{
-			string name = className.Replace('/', '.').Replace('$', '+');
-			Type t = typeof(AndroidJavaClass).Assembly.GetType(name);
-			if (t == null)
-				foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-				{
-					t = a.GetType(name);
-					if (t != null) break;
-				}
+			Type t = typeof(AndroidJavaClass).Assembly.GetType(className);
 			if (t == null) throw new Exception("java.lang.ClassNotFoundException: " + className);
 			JavaType = t;
 		}

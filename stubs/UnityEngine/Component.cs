@@ -21,7 +21,7 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
-		public T[] GetComponentsInChildren<T>() where T : Component { return go.GetComponentsInChildren<T>(false); }
+		public T[] GetComponentsInChildren<T>() where T : Component { return go.GetComponentsInChildren<T>(); }
 		public void SendMessage(string methodName) { go.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 	}

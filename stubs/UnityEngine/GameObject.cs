@@ -47,14 +47,12 @@ namespace UnityEngine
 		public bool active
 		{
 			get { return activeInHierarchy; }
-			set { SetActive(value); }
-		}
-
-		public void SetActive(bool value)
-		{
-			if (selfActive == value) return;
-			selfActive = value;
-			RefreshTree();
+			set
+			{
+				if (selfActive == value) return;
+				selfActive = value;
+				RefreshTree();
+			}
 		}
 
 		public void SetActiveRecursively(bool state)
@@ -122,17 +120,13 @@ namespace UnityEngine
 			return null;
 		}
 
+		// Active objects only.
 		public T[] GetComponentsInChildren<T>() where T : Component
-		{
-			return GetComponentsInChildren<T>(false);
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
 		{
 			List<T> list = new List<T>();
 			foreach (GameObject g in Subtree())
 			{
-				if (!includeInactive && !g.activeInHierarchy) continue;
+				if (!g.activeInHierarchy) continue;
 				foreach (Component c in g.components)
 					if (!c.destroyed && c is T) list.Add((T)c);
 			}
@@ -197,11 +191,6 @@ namespace UnityEngine
 				pendingDestroy.Clear();
 				foreach (Object o in list) DestroyNow(o);
 			}
-			Purge();
-		}
-
-		internal static void Purge()
-		{
 			objects.RemoveAll(g => g.destroyed);
 			behaviours.RemoveAll(b => b.destroyed);
 		}
