@@ -714,6 +714,7 @@ public class Achievement : MonoBehaviour {
 	}
 	
 	void Start(){
+		reset(false);
 		// if GameCenter is available, login the local player
 		if( GameCenterBinding.isGameCenterAvailable() )
 			GameCenterBinding.authenticateLocalPlayer();

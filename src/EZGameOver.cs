@@ -29,7 +29,7 @@ public class EZGameOver : MonoBehaviour {
 		}
 	}
 	void Update () {
-		if(derrota&&contador>=vezes){
+		if(derrota&&mensagem.active){
 			mensagem.transform.position=Vector3.Lerp(new Vector3(1234.123f,190.5676f,96.82657f),new Vector3(1234.123f,155.5427f,96.82657f),tempo*1.5f);	
 		}
 		

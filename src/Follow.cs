@@ -22,9 +22,9 @@ public class Follow : MonoBehaviour {
 					transform.position = transform.position -pos;
 			// Turns toward the drift direction, blended twice per step, so it turns at about twice
 			// the rate of one blend.
-			Quaternion dest=Quaternion.LookRotation(pos.normalized);
-			dest=Quaternion.Slerp(transform.rotation,dest,Time.fixedDeltaTime*speed*0.8f);
-			dest=Quaternion.Slerp(transform.rotation,dest,Time.fixedDeltaTime*speed*0.8f);
+			Quaternion look=Quaternion.LookRotation(pos.normalized);
+			Quaternion dest=Quaternion.Slerp(transform.rotation,look,Time.fixedDeltaTime*speed*0.8f);
+			dest=Quaternion.Slerp(dest,look,Time.fixedDeltaTime*speed*0.8f);
 			transform.rotation=dest;
 		}
 	}

@@ -39,6 +39,7 @@ public class zombierail : zombie
 		// Removing the component here leaves the object but skips the Gameplay.ursos increment.
 		if (MAINSCRIPT.ESTACAO < 5 || !Application.loadedLevelName.Equals("cenario trem"))
 		{
+			base.enabled = false;
 			UnityEngine.Object.Destroy(base.gameObject.GetComponent<zombierail>());
 			return;
 		}

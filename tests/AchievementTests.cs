@@ -135,6 +135,16 @@ public class AchievementTests : SceneTest
 		Assert.False(A.k1000);
 	}
 
+	[Fact] // Mend 9: Start loads the stored counts, so kills and scores add to an earlier run's.
+	public void Start_LoadsStoredCountsAndScore()
+	{
+		A.dead_bears = A.totalscore = 0;
+		PlayerPrefs.SetInt("DeadBears", 150); PlayerPrefs.SetInt(A.TotalScores, 1000);
+		Add<A>("Achievement"); Host.Frame();
+		A.killedBear(); A.killedBear();
+		Assert.Equal(152, PlayerPrefs.GetInt("DeadBears")); Assert.Equal(1000, A.totalscore);
+	}
+
 	[Fact] // Queued only when signed in and neither pending nor listed; sign-in re-sends pending keys, the loaded list clears them.
 	public void AddAchievement_SkipsSignedOutPendingOrListed()
 	{

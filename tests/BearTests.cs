@@ -124,8 +124,8 @@ public class BearTests : SceneTest
 		Assert.True(Host.RunUntil(() => bear == null, 40)); Assert.Equal(0, Gameplay.ursos);
 		Application.LoadLevel("Menu"); Host.Frame();
 		var off = ((GameObject)Object.Instantiate(rail)).GetComponent<zombierail>();
-		off.Castelo = new GameObject(); off.enabled = true;
-		Host.Frame();
+		off.enabled = true;
+		Host.Frame(0.02f);
 		Assert.True(off == null); Assert.Equal(0, Gameplay.ursos);
 	}
 

@@ -60,6 +60,19 @@ public class HelperTests : SceneTest
 		Assert.True(f.rigidbody.useGravity && !f.enabled); Assert.True(b.junta.position == b.juntapai.position);
 	}
 
+	// Mend 11: Follow turns toward its drift by two full blends a step.
+	[Fact]
+	public void Follow_TurnsByTwoBlendsAStep()
+	{
+		Gameplay.vida = 0;
+		var b = Add<Follow>("body"); b.juntapai = new GameObject().transform; b.junta = new GameObject().transform; b.speed = 5;
+		Host.Frame(0.02f);
+		b.juntapai.position = Vector3.right; Gameplay.vida = 100;
+		Host.Run(0.1f, 0.02f);
+		Vector3 f = b.transform.forward;
+		Assert.Equal(-90 * (1 - System.Math.Pow(0.92, 10)), System.Math.Atan2(f.x, f.z) * Mathf.Rad2Deg, 1);
+	}
+
 	// Job 27: motion helpers.
 	[Fact]
 	public void Job27_MotionHelpers()

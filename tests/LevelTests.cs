@@ -135,6 +135,7 @@ public class LevelTests : SceneTest
 		Assert.Equal(0.5f, AudioSource.Played[0].volume);
 		Assert.True(o[0].mensagem.active && !o[1].mensagem.active && EZGameOver.contador == 2);
 		Host.Run(8.4f); Assert.Equal("", Level());
+		Assert.Equal(155.5427f, o[0].mensagem.transform.position.y, 3); Assert.Equal(0f, o[1].mensagem.transform.position.y);
 		Host.Run(0.2f); Assert.Equal("Menu", Level());
 	}
 
