@@ -9,6 +9,13 @@ static class Program
 	{
 		Host.Reset();
 
+		Achievement achievement = new GameObject("Achievement").AddComponent<Achievement>();
+		achievement.fundo = new Texture2D(480, 100);
+		achievement.GUIMENU = new GUISkin();
+		achievement.GUIMENUIPOD = new GUISkin();
+		new GameObject("ControleBanners").AddComponent<ControleBanners>();
+		new GameObject("BillingFacadeObject").AddComponent<BillingFacadeObject>();
+
 		GameObject camera = new GameObject("Main Camera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
@@ -22,13 +29,6 @@ static class Program
 		alterna.cylaviaSplash = first;
 		alterna.galbelorSplash = second;
 		alterna.fadeScript = fade;
-
-		Achievement achievement = new GameObject("Achievement").AddComponent<Achievement>();
-		achievement.fundo = new Texture2D(480, 100);
-		achievement.GUIMENU = new GUISkin();
-		achievement.GUIMENUIPOD = new GUISkin();
-		new GameObject("ControleBanners").AddComponent<ControleBanners>();
-		new GameObject("BillingFacadeObject").AddComponent<BillingFacadeObject>();
 
 		bool swapped = false;
 		float alpha = fade.CurrentColor.a;

@@ -1,5 +1,5 @@
-// Stand-in for the phone's Java analytics tracker com.galbelor.plushwarstd.GameAnalytics: every call is
-// kept in a list (the analytics service is not rebuilt).
+// Stand-in for the phone's Java analytics tracker, under the Java class name that src/GameAnalytics.cs
+// gives: every call is kept in a list (the analytics service is not rebuilt).
 using System.Collections.Generic;
 
 namespace com.galbelor.plushwarstd {
