@@ -230,9 +230,9 @@ public class Achievement : MonoBehaviour {
 		k2000 = (dead_bears >= 2000);
 		k5000 = (dead_bears >= 5000);
 		
-		boxboss =  (PlayerPrefs.GetInt ("Boss01") > 0);
-		towerboss =  (PlayerPrefs.GetInt ("Boss01") > 0);
-		maskboss = (PlayerPrefs.GetInt ("Boss01") > 0);
+		boxboss =  (PlayerPrefs.GetInt (matouBox) > 0);
+		towerboss =  (PlayerPrefs.GetInt (matouTower) > 0);
+		maskboss = (PlayerPrefs.GetInt (matouMask) > 0);
 		// killedsimple is true only when all three special flags are set.
 		killedsimple = (boxspecial && towerspecial && maskspecial);
 		
@@ -656,7 +656,8 @@ public class Achievement : MonoBehaviour {
 			
 			}
 			
-			tempo = tempo + Time.deltaTime;
+			if (Event.current.type == EventType.Repaint)
+				tempo = tempo + Time.deltaTime;
 		}
 		texto = achievementsList.Count.ToString();
 	}

@@ -64,13 +64,14 @@ public class CompraBalls : MonoBehaviour
 				this.quant[i].Text = this.qText(PlayerPrefs.GetInt("BALL0" + (i + 1)));
 			}
 		}
-		// Exactly six rballs are set here, so that array needs at least six entries.
+		// Exactly seven rballs are set here, so that array needs at least seven entries.
 		this.rballs[0].enabled = true;
 		this.rballs[1].enabled = false;
 		this.rballs[2].enabled = false;
 		this.rballs[3].enabled = false;
 		this.rballs[4].enabled = false;
 		this.rballs[5].enabled = false;
+		this.rballs[6].enabled = false;
 		this.index = 0;
 	}
 

@@ -60,7 +60,7 @@ public class CompraCannons : MonoBehaviour {
         if (PlayerPrefs.GetInt("CANNON03") == 1) { p3.ToggleState(); owned[2] = true; }
 
         available[0] = available[1] = true;
-        available[2] = true;
+        available[2] = PlayerPrefs.GetInt("FallUnlocked") == 1;
 
         fundo.Text = cashText(PlayerPrefs.GetInt("CASH"));
 	}

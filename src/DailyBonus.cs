@@ -56,7 +56,7 @@ public class DailyBonus : MonoBehaviour {
 
             //verifica se a data eh o mesmo
             diaAtual = System.DateTime.Now.Day;
-            int dif = (diaAtual-diaAnterior);
+            int dif = (System.DateTime.Now.Month == mesAnterior) ? (diaAtual-diaAnterior) : -1;
 
             //mes novo
             if (diaAtual == 1 && diaAnterior == 31)
@@ -97,7 +97,7 @@ public class DailyBonus : MonoBehaviour {
             }
             else
             {			
-                    if (diaAtual == diaAnterior)
+                    if (dif == 0)
                     {
                         Okbotao();
                         return;
@@ -162,6 +162,9 @@ public class DailyBonus : MonoBehaviour {
 				PlayerPrefs.SetInt("CASH",totalmoedas);
 				MoedaTotal.Text = cashText(totalmoedas);
 			}
+            PlayerPrefs.SetInt("DailyBonus_Mostrou_dia", diaAtual);
+            PlayerPrefs.SetInt("DailyBonus_Mostrou_mes", System.DateTime.Now.Month);
+            PlayerPrefs.SetInt("DailyBonus", bonus);
             executar = false;
         
         }

@@ -175,12 +175,12 @@ public class GamePlayGUI : MonoBehaviour {
 			fire = true;
 		}
 		
-		// The trigger button keeps fire true while it is held; fire drops only when neither F nor
-		// that button is active.
+		// The trigger and joystick buttons keep fire true while held; fire drops only when neither F
+		// nor those buttons are active.
 		if (!canhao.carregando && Input.GetKey(KeyCode.F)) {
 			fire = true;
 		}
-		else if (gatilho.controlState != UIButton.CONTROL_STATE.ACTIVE) {
+		else if (gatilho.controlState != UIButton.CONTROL_STATE.ACTIVE && !Input.GetKey (KeyCode.Joystick1Button0)) {
 			fire = false;
 		}
 		

@@ -40,7 +40,7 @@ public class PlushConstantes : MonoBehaviour {
 	public const string SUMMER_TRAP_4G = "Cena01_Trap_4g";
 	public const string FALL_TRAP_4G = "Cena03_Trap_4g";
 	public const string WINTER_TRAP_4G = "Cena02_Trap_4g";
-	public const string GRAVE_TRAP_4G = "Cena02_Trap_4g";
+	public const string GRAVE_TRAP_4G = "Cena04_Trap_4g";
 	
 	public const string SUMMER_WAVE_IPOD = "CenaSummer";
 	public const string FALL_WAVE_IPOD = "CenaFall";

@@ -10,7 +10,7 @@ public class zombierail : zombie
 	public GameObject destino;
 
 	/// <summary>
-	/// Shared by all instances and filled once by tag on first use.
+	/// Shared by all instances, filled by tag on first use and again once a level load destroyed them.
 	/// </summary>
 	private static GameObject[] waypoints;
 
@@ -21,7 +21,7 @@ public class zombierail : zombie
 			UnityEngine.Object.Destroy(base.gameObject.GetComponent<zombierail>());
 			return null;
 		}
-		if (zombierail.waypoints == null)
+		if (zombierail.waypoints == null || zombierail.waypoints.Length == 0 || !zombierail.waypoints[0])
 		{
 			zombierail.waypoints = GameObject.FindGameObjectsWithTag("waypoint");
 		}

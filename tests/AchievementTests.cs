@@ -98,6 +98,15 @@ public class AchievementTests : SceneTest
 		Queued(A.matouBox, A.matouTower, A.matouMask, A.FinishTheGame, A.MatouBossesSimple, A.FinishTheGameHardNoDeath, A.PerfectVictory);
 	}
 
+	[Fact] // Each beaten boss is read back under the key killedBoss stores it with.
+	public void Reset_ReadsEachBeatenBossBack()
+	{
+		Scene();
+		A.killedBoss(1);
+		A.reset(false);
+		Assert.True(A.boxboss && !A.towerboss && !A.maskboss);
+	}
+
 	[Fact] // A special ball bars the simple-ball and perfect-victory awards.
 	public void SpecialBall_BarsSimpleAndPerfectAwards()
 	{

@@ -129,7 +129,7 @@ public class BearTests : SceneTest
 		Assert.True(off == null); Assert.Equal(0, Gameplay.ursos);
 	}
 
-	// Job 22: rail bear rules.
+	// Job 22: rail bear rules; each load of the level finds its own waypoints.
 	[Fact]
 	public void RailBear_SlowsUnderTimeBonus_GoesForCastle_RemovedWhenFalling()
 	{
@@ -145,5 +145,12 @@ public class BearTests : SceneTest
 		Assert.Equal(s / 2, a.animation["anda"].speed);
 		BonusTempo.ativo = false; Host.Run(0.05f);
 		Assert.Equal(s, a.animation["anda"].speed);
+		for (int n = 0; n < 2; n++)
+		{
+			Train(); Stage.At("castelo", new Vector3(0, 0, 100));
+			var w = Stage.At("way", new Vector3(0, 0, -50)); w.tag = "waypoint";
+			var c = Stage.Bear<zombierail>(Vector3.zero); Host.Frame();
+			Assert.Same(w, c.destino);
+		}
 	}
 }

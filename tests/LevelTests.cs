@@ -47,6 +47,7 @@ public class LevelTests : SceneTest
 		Assert.True(Time.timeScale == 0 && Panel(g) == "pause" && AdWhirlLayout.Instance.Visible);
 		Host.Press(KeyCode.Escape); Host.Frame();
 		Assert.True(Time.timeScale == 1 && Panel(g) == "empty" && !AdWhirlLayout.Instance.Visible);
+		Host.Press(KeyCode.Joystick1Button0); Host.Frame(); Assert.True(GamePlayGUI.fire);
 		g.SendMessage("bala3"); Assert.Equal(2, Gameplay.bomba);
 		PlayerPrefs.SetInt("BALL03", 0); Host.Frame();
 		Assert.True(Gameplay.bomba == 0 && g.radioballs[0].Value && !g.radioballs[2].gameObject.active);

@@ -224,12 +224,16 @@ public class MenuTests : SceneTest
 		}
 	}
 
-	// Job 13: the same day adds nothing and keeps the count; a missed day adds nothing and starts again.
+	// Job 13: the same day adds nothing and keeps the count, also when OK was not pressed; a missed day adds nothing and starts again.
 	[Fact]
 	public void DailyBonus_SameDayNothing_MissedDayRestarts()
 	{
-		PlayerPrefs.SetInt("CASH", 100);
-		var s = Daily(3, 0);
+		PlayerPrefs.SetInt("CASH", 60);
+		Daily(3, 1);
+		var s = Make<DailyBonus>(); s.bonusDia4 = 40; Host.Frame();
+		Assert.Equal(4, PlayerPrefs.GetInt("DailyBonus"));
+		Assert.Equal(100, PlayerPrefs.GetInt("CASH"));
+		s = Daily(3, 0);
 		Assert.False(s.Dayly.active);
 		Assert.Equal(3, PlayerPrefs.GetInt("DailyBonus"));
 		s = Daily(3, 3);

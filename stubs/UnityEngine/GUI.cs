@@ -15,6 +15,15 @@ namespace UnityEngine
 		public override string ToString() { return Kind + " " + Rect + " " + (Text ?? (Texture != null ? Texture.name : "")); }
 	}
 
+	// Unity's value for the one event type used; the host's single OnGUI pass a frame is the repaint.
+	public enum EventType { Repaint = 7 }
+
+	public sealed class Event
+	{
+		public static readonly Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
+
 	public static class GUI
 	{
 		// The draws of the current (last) OnGUI pass; the host clears it before each pass.
