@@ -246,27 +246,27 @@ public class Achievement : MonoBehaviour {
 		unlockfall = (PlayerPrefs.GetInt ("FallUnlocked") > 0);
 		unlockwinter = (PlayerPrefs.GetInt ("WinterUnlocked") > 0);
 	}
-	public static void boughtBall (int x){
-		if(!ball2 && x ==2){
+	public static void boughtBall (int bola){
+		if(!ball2 && bola ==2){
 			PlayerPrefs.SetInt("COMPROUBOLA02",1);
 			print("plush02");
 			ball2 = true;
-		}if(!ball3 && x ==3){
+		}if(!ball3 && bola ==3){
 			PlayerPrefs.SetInt("COMPROUBOLA03",1);
 			print("plush03");
 			
 			ball3 = true;
-		}if(!ball4 && x ==4){
+		}if(!ball4 && bola ==4){
 			PlayerPrefs.SetInt("COMPROUBOLA04",1);
 			print("plush04");
 			
 			ball4 = true;
-		}if(!ball5 && x ==5){
+		}if(!ball5 && bola ==5){
 			PlayerPrefs.SetInt("COMPROUBOLA05",1);
 			print("plush05");
 			
 			ball5 = true;
-		}if(!ball6 && x ==6){
+		}if(!ball6 && bola ==6){
 			PlayerPrefs.SetInt("COMPROUBOLA06",1);
 			
 			print("plush06");
@@ -300,28 +300,28 @@ public class Achievement : MonoBehaviour {
 		 	GameCenterBinding.reportScore (pontos, catid);
 			PlayerPrefs.SetInt(catid, pontos);
 		}
-	public static void boughtTrap (int x){
-		if (!trap1 && x == 1) {
+	public static void boughtTrap (int armadilha){
+		if (!trap1 && armadilha == 1) {
 			PlayerPrefs.SetInt("COMPROUTRAP01",1);
 			trap1 = true;
 			print("trap01");}
-		if (!trap2 && x == 2) {
+		if (!trap2 && armadilha == 2) {
 			PlayerPrefs.SetInt("COMPROUTRAP02",1);
 			trap2 = true;
 			print("trap02");}
-		if (!trap3 && x == 3) {
+		if (!trap3 && armadilha == 3) {
 			PlayerPrefs.SetInt("COMPROUTRAP03",1);
 			trap3 = true;
 			print("trap03");}
-		if (!trap4 && x == 4) {
+		if (!trap4 && armadilha == 4) {
 			PlayerPrefs.SetInt("COMPROUTRAP04",1);
 			trap4 = true;
 			print("trap04");}
-		if (!trap5 && x == 5) {
+		if (!trap5 && armadilha == 5) {
 			PlayerPrefs.SetInt("COMPROUTRAP05",1);
 			trap5 = true;
 			print("trap05");}
-		if (!trap6 && x == 6) {
+		if (!trap6 && armadilha == 6) {
 			PlayerPrefs.SetInt("COMPROUTRAP06",1);
 			trap6 = true;
 			print("trap06");}
@@ -334,14 +334,14 @@ public class Achievement : MonoBehaviour {
 		}
 		
 	}
-	public static void boughtCannon (int x) {
-		if(x==2 && !buycannon2){
+	public static void boughtCannon (int canhao) {
+		if(canhao==2 && !buycannon2){
 			PlayerPrefs.SetInt(comprouDual,1);
 			buycannon2 = true;
 			print("FUNCIONOU COMPROU DUAL");
 			print("avalilable");
 			addAchievement(comprouDual);
-		}if(x==3 && !buycannon3){
+		}if(canhao==3 && !buycannon3){
 			PlayerPrefs.SetInt(ComprouGattling,1);
 			buycannon3 = true;
 			addAchievement(ComprouGattling);
@@ -352,9 +352,9 @@ public class Achievement : MonoBehaviour {
 	/// Callback from GameCenterManager with the player's achievements; this list is what
 	/// possuiachievement checks against.
 	/// </summary>
-	void achievementsLoaded( List<GameCenterAchievement> achievements2 ) {
-		achievements = achievements2;
-		foreach(GameCenterAchievement a in achievements2){
+	void achievementsLoaded( List<GameCenterAchievement> conquistas ) {
+		achievements = conquistas;
+		foreach(GameCenterAchievement a in conquistas){
 			Debug.Log(a);
 			
 			// A completed achievement no longer needs its pending key, so it is no longer re-sent.
@@ -421,10 +421,10 @@ public class Achievement : MonoBehaviour {
 		}		
 	}
 	/// <summary>
-	/// x is the season number: 2 unlocks fall and 3 unlocks winter.
+	/// estacao is the season number: 2 unlocks fall and 3 unlocks winter.
 	/// </summary>
-	public static void unlock (int x) {
-		if(x == 2 && !unlockfall){
+	public static void unlock (int estacao) {
+		if(estacao == 2 && !unlockfall){
 			unlockfall = true;
 			
 			PlayerPrefs.SetInt(UnlockFall,1);
@@ -436,7 +436,7 @@ public class Achievement : MonoBehaviour {
 			
 			addAchievement(UnlockFall);
 		}
-		if(x == 3 && !unlockwinter){
+		if(estacao == 3 && !unlockwinter){
 			unlockwinter = true;
 			
 			PlayerPrefs.SetInt(UnlockWinter,1);
@@ -449,10 +449,10 @@ public class Achievement : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// x selects the boss: 1 box, 2 tower, 3 mask. Beating the mask boss also finishes the game.
+	/// chefe selects the boss: 1 box, 2 tower, 3 mask. Beating the mask boss also finishes the game.
 	/// </summary>
-	public static void killedBoss(int x) {
-		if(x == 1 && !boxboss){
+	public static void killedBoss(int chefe) {
+		if(chefe == 1 && !boxboss){
 			boxboss = true;
 			
 			PlayerPrefs.SetInt(matouBox,1);
@@ -466,7 +466,7 @@ public class Achievement : MonoBehaviour {
 				PlayerPrefs.SetInt("BoxSpecial",1);
 			}}
 		}
-		if(x == 2 && !towerboss){
+		if(chefe == 2 && !towerboss){
 			towerboss = true;
 			
 			PlayerPrefs.SetInt(matouTower,1);
@@ -480,7 +480,7 @@ public class Achievement : MonoBehaviour {
 				PlayerPrefs.SetInt("towerspecial",1);
 			}}
 		}
-		if(x == 3 && !maskboss) {
+		if(chefe == 3 && !maskboss) {
 			maskboss = true;
 			
 			PlayerPrefs.SetInt(matouMask,1);
@@ -528,7 +528,7 @@ public class Achievement : MonoBehaviour {
 	/// as after reset with a high stored count, the rest follow on later kills.
 	/// </summary>
 	public static void killedBear () {
-		dead_bears = dead_bears+1;
+		dead_bears += 1;
 		if(dead_bears >= 200 && !k200){
 			k200 = true;
 			
@@ -594,7 +594,7 @@ public class Achievement : MonoBehaviour {
 		}
 		
 		// Screens narrower than 960 px use the small skin and half-size banner, icon and padding.
-		if (Screen.width < 960)
+		if (Screen.width < PlushConstantes.IPOD)
 			GUI.skin = GUIMENUIPOD;
 		else
 			GUI.skin = GUIMENU;
@@ -618,13 +618,13 @@ public class Achievement : MonoBehaviour {
 			// The banner height is fixed at 100 (50 on small screens), whatever the background
 			// texture's height.
 			alt = 100;
-			if (Screen.width < 960) {
-				largura = largura / 2;
-				alt = alt/2;
-				icolar = icolar / 2;
-				icoalt = icoalt / 2;
-				padding = padding/2;
-				paddingver = paddingver/2;
+			if (Screen.width < PlushConstantes.IPOD) {
+				largura /= 2;
+				alt /= 2;
+				icolar /= 2;
+				icoalt /= 2;
+				padding /= 2;
+				paddingver /= 2;
 			}
 			if(tempo <= 1){
 				// tempo*2 makes the slide-in finish at 0.5 s; between 0.5 and 1 the factor goes
@@ -657,7 +657,7 @@ public class Achievement : MonoBehaviour {
 			}
 			
 			if (Event.current.type == EventType.Repaint)
-				tempo = tempo + Time.deltaTime;
+				tempo += Time.deltaTime;
 		}
 		texto = achievementsList.Count.ToString();
 	}

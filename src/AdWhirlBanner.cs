@@ -43,8 +43,7 @@ public class AdWhirlBanner {
 	}
 	
 	public bool IsVisible(){
-		bool visible = adWhirlBannerObject.Call<bool>("isVisible");
-		return visible;
+		return adWhirlBannerObject.Call<bool>("isVisible");
 	}
 	
 	/// <summary>

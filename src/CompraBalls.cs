@@ -48,7 +48,7 @@ public class CompraBalls : MonoBehaviour
 		NewLoading.destino = 3;
 		this.available = new bool[this.aballs.Length];
 		this.available[0] = false;
-		this.available[1] = (this.available[2] = (this.available[3] = true));
+		this.available[1] = this.available[2] = this.available[3] = true;
 		// Slots 4 and 5 open only after their seasons are unlocked.
 		this.available[4] = (PlayerPrefs.GetInt("FallUnlocked") == 1);
 		this.available[5] = (PlayerPrefs.GetInt("WinterUnlocked") == 1);
@@ -78,23 +78,23 @@ public class CompraBalls : MonoBehaviour
 	private string qText(int x)
 	{
 		// Pads with zeros to two digits, e.g. 7 gives "07"; longer numbers stay as they are.
-		string text = string.Empty + x;
-		while (text.Length < 2)
+		string texto = string.Empty + x;
+		while (texto.Length < 2)
 		{
-			text = "0" + text;
+			texto = "0" + texto;
 		}
-		return text;
+		return texto;
 	}
 
 	private string cashText(int x)
 	{
 		// Pads to five digits, e.g. 350 gives "00350".
-		string text = string.Empty + x;
-		while (text.Length < 5)
+		string texto = string.Empty + x;
+		while (texto.Length < 5)
 		{
-			text = "0" + text;
+			texto = "0" + texto;
 		}
-		return text;
+		return texto;
 	}
 
 	private void compra()
@@ -103,18 +103,18 @@ public class CompraBalls : MonoBehaviour
 		{
 			return;
 		}
-		int num;
+		int saldo;
 		// Slots below 6 are paid with CASH, slot 6 with Credit; the price table below is indexed
 		// by slot.
 		if (this.index < 6)
 		{
-			num = PlayerPrefs.GetInt("CASH");
+			saldo = PlayerPrefs.GetInt("CASH");
 		}
 		else
 		{
-			num = PlayerPrefs.GetInt("Credit");
+			saldo = PlayerPrefs.GetInt("Credit");
 		}
-		int[] array = new int[]
+		int[] precos = new int[]
 		{
 			0,
 			100,
@@ -124,25 +124,25 @@ public class CompraBalls : MonoBehaviour
 			500,
 			2
 		};
-		if (num < array[this.index])
+		if (saldo < precos[this.index])
 		{
 			this.manager1.BringIn("notenough");
 			return;
 		}
 		// The ball is added before the balance is saved.
-		int i = PlayerPrefs.GetInt("BALL0" + (this.index + 1));
-		PlayerPrefs.SetInt("BALL0" + (this.index + 1), i + 1);
+		int quantidade = PlayerPrefs.GetInt("BALL0" + (this.index + 1));
+		PlayerPrefs.SetInt("BALL0" + (this.index + 1), quantidade + 1);
 		Achievement.boughtBall(this.index + 1);
-		num -= array[this.index];
+		saldo -= precos[this.index];
 		this.quant[this.index].Text = this.qText(PlayerPrefs.GetInt("BALL0" + (this.index + 1)));
 		this.moeda.Play();
 		if (this.index < 6)
 		{
-			PlayerPrefs.SetInt("CASH", num);
+			PlayerPrefs.SetInt("CASH", saldo);
 		}
 		else
 		{
-			PlayerPrefs.SetInt("Credit", num);
+			PlayerPrefs.SetInt("Credit", saldo);
 		}
 		this.fundo.Text = this.cashText(PlayerPrefs.GetInt("CASH"));
 		this.fundo2.Text = this.cashText(PlayerPrefs.GetInt("Credit"));
@@ -153,20 +153,20 @@ public class CompraBalls : MonoBehaviour
 	{
 		if (this.manager2.CurrentPanel)
 		{
-			int index = this.manager2.CurrentPanel.index;
-			if (this.index != index)
+			int atual = this.manager2.CurrentPanel.index;
+			if (this.index != atual)
 			{
-				this.seleciona(index);
+				this.seleciona(atual);
 			}
 			// indice is the last slot the right arrow may lead to.
-			this.right.active = (index < this.indice);
-			this.left.active = (index > 0);
-			if (this.Locker[index])
+			this.right.active = (atual < this.indice);
+			this.left.active = (atual > 0);
+			if (this.Locker[atual])
 			{
-				this.Locker[index].SetActiveRecursively(!this.available[index]);
+				this.Locker[atual].SetActiveRecursively(!this.available[atual]);
 			}
 			// Buy is shown only for unlocked slots and hidden while the panel is moving.
-			this.buy.SetActiveRecursively(this.available[index] && !this.manager2.CurrentPanel.IsTransitioning);
+			this.buy.SetActiveRecursively(this.available[atual] && !this.manager2.CurrentPanel.IsTransitioning);
 		}
 	}
 

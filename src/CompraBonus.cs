@@ -58,45 +58,45 @@ public class CompraBonus : MonoBehaviour
 
 	private string qText(int x)
 	{
-		string text = string.Empty + x;
-		while (text.Length < 2)
+		string texto = string.Empty + x;
+		while (texto.Length < 2)
 		{
-			text = "0" + text;
+			texto = "0" + texto;
 		}
-		return text;
+		return texto;
 	}
 
 	private string cashText(int x)
 	{
-		string text = string.Empty + x;
-		while (text.Length < 5)
+		string texto = string.Empty + x;
+		while (texto.Length < 5)
 		{
-			text = "0" + text;
+			texto = "0" + texto;
 		}
-		return text;
+		return texto;
 	}
 
 	private void compra()
 	{
-		int num = PlayerPrefs.GetInt("Credit");
-		int[] array = new int[]
+		int saldo = PlayerPrefs.GetInt("Credit");
+		int[] precos = new int[]
 		{
 			20,
 			20,
 			20
 		};
 		// Too little Credit opens the "notenough" panel and changes nothing.
-		if (num < array[this.index])
+		if (saldo < precos[this.index])
 		{
 			this.manager1.BringIn("notenough");
 			return;
 		}
-		int i = PlayerPrefs.GetInt(MAINSCRIPT.bonus[this.index]);
-		PlayerPrefs.SetInt(MAINSCRIPT.bonus[this.index], i + 1);
-		num -= array[this.index];
+		int quantidade = PlayerPrefs.GetInt(MAINSCRIPT.bonus[this.index]);
+		PlayerPrefs.SetInt(MAINSCRIPT.bonus[this.index], quantidade + 1);
+		saldo -= precos[this.index];
 		this.quant[this.index].Text = this.qText(PlayerPrefs.GetInt(MAINSCRIPT.bonus[this.index]));
 		this.moeda.Play();
-		PlayerPrefs.SetInt("Credit", num);
+		PlayerPrefs.SetInt("Credit", saldo);
 		this.fundo.Text = this.cashText(PlayerPrefs.GetInt("Credit"));
 		GameAnalytics.TrackEvent("PlushStore", "Buy", MAINSCRIPT.bonus[this.index], 1);
 	}
@@ -105,13 +105,13 @@ public class CompraBonus : MonoBehaviour
 	{
 		if (this.manager2.CurrentPanel)
 		{
-			int index = this.manager2.CurrentPanel.index;
-			if (this.index != index)
+			int atual = this.manager2.CurrentPanel.index;
+			if (this.index != atual)
 			{
-				this.seleciona(index);
+				this.seleciona(atual);
 			}
-			this.right.active = (index < this.indice);
-			this.left.active = (index > 0);
+			this.right.active = (atual < this.indice);
+			this.left.active = (atual > 0);
 			// Unlike the ball shop, no lock check: buy is hidden only during panel transitions.
 			this.buy.SetActiveRecursively(!this.manager2.CurrentPanel.IsTransitioning);
 		}

@@ -37,8 +37,7 @@ public class CompraCannons : MonoBehaviour {
         available = new bool[3];
         owned[0] = true;
 
-        int i = PlayerPrefs.GetInt("CANNSEC");
-        switch (i)
+        switch (PlayerPrefs.GetInt("CANNSEC"))
         {
             case 1:
                   c1.enabled = true; c2.enabled = false; c3.enabled = false;

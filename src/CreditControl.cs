@@ -62,13 +62,13 @@ public class CreditControl : MonoBehaviour {
 
 	string formatar1 (float f) {
 		
-		int i = Mathf.FloorToInt(f);
-		string ss = "" + i;
-		float add = (f - i)*creditoDolar;
-		if(add < dinheiro3) ss+=".0";
-		else ss+=".";
-		ss += "" + Mathf.CeilToInt(add);
-		return ss;
+		int inteiro = Mathf.FloorToInt(f);
+		string ret = "" + inteiro;
+		float centavos = (f - inteiro)*creditoDolar;
+		if(centavos < dinheiro3) ret+=".0";
+		else ret+=".";
+		ret += "" + Mathf.CeilToInt(centavos);
+		return ret;
 	}
 
     string formatar2(float f)
@@ -280,7 +280,7 @@ public class CreditControl : MonoBehaviour {
 
         if (!carregouBanner)
         {
-            float x = ((float)Screen.width - (float)AdWhirlBanner.GetInstance().GetMaxWidth(true))/2;
+            float x = ((float)Screen.width - AdWhirlBanner.GetInstance().GetMaxWidth(true))/2;
             TapjoyManager.GetInstance().ShowBannerAd((int)x, 0);
             carregouBanner = true;
         }

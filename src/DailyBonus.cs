@@ -117,7 +117,7 @@ public class DailyBonus : MonoBehaviour {
 				
 				MoedaGanha.Text = cashText(bonusDia1);
 				int totalmoedas = PlayerPrefs.GetInt("CASH");
-				totalmoedas = totalmoedas + bonusDia1;
+				totalmoedas += bonusDia1;
 				PlayerPrefs.SetInt("CASH",totalmoedas);
 				MoedaTotal.Text = cashText(totalmoedas);
 			}
@@ -129,7 +129,7 @@ public class DailyBonus : MonoBehaviour {
 				
 				MoedaGanha.Text = cashText(bonusDia2);
 				int totalmoedas = PlayerPrefs.GetInt("CASH");
-				totalmoedas = totalmoedas + bonusDia2;
+				totalmoedas += bonusDia2;
 				PlayerPrefs.SetInt("CASH",totalmoedas);
 				MoedaTotal.Text = cashText(totalmoedas);
 			}
@@ -140,7 +140,7 @@ public class DailyBonus : MonoBehaviour {
 				
 				MoedaGanha.Text = cashText(bonusDia3);
 				int totalmoedas = PlayerPrefs.GetInt("CASH");
-				totalmoedas = totalmoedas + bonusDia3;
+				totalmoedas += bonusDia3;
 				PlayerPrefs.SetInt("CASH",totalmoedas);
 				MoedaTotal.Text = cashText(totalmoedas);
 			}
@@ -150,7 +150,7 @@ public class DailyBonus : MonoBehaviour {
 				
 				MoedaGanha.Text = cashText(bonusDia4);
 				int totalmoedas = PlayerPrefs.GetInt("CASH");
-				totalmoedas = totalmoedas + bonusDia4;
+				totalmoedas += bonusDia4;
 				PlayerPrefs.SetInt("CASH",totalmoedas);
 				MoedaTotal.Text = cashText(totalmoedas);
 			}
@@ -158,7 +158,7 @@ public class DailyBonus : MonoBehaviour {
 			{				
 				MoedaGanha.Text = cashText(bonusMaxDias);
 				int totalmoedas = PlayerPrefs.GetInt("CASH");
-				totalmoedas = totalmoedas + bonusMaxDias;
+				totalmoedas += bonusMaxDias;
 				PlayerPrefs.SetInt("CASH",totalmoedas);
 				MoedaTotal.Text = cashText(totalmoedas);
 			}

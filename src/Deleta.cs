@@ -20,10 +20,9 @@ public class Deleta : MonoBehaviour {
 		{
 			Destroy(gameObject);
 		}
-		Vector3 p = transform.position;
+		Vector3 posicao = transform.position;
 			while(index < o.Length){
-				GameObject g = (GameObject) Instantiate(o[index], p, transform.rotation);
-				Destroy(g);
+				Destroy(Instantiate(o[index], posicao, transform.rotation));
 				
 				index++;
 			}

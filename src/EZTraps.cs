@@ -66,43 +66,43 @@ public class EZTraps : MonoBehaviour {
 			}
 		seleciona=0;
 		ControleMusicas.Estado = 0;
-		GameObject norte1 = null;
+		GameObject chao = null;
 		Camera.main.transform.position = new Vector3(0.753f, 48.12f, -70.55f);
 		Camera.main.transform.Rotate(28.0f, 0,0);
 		GameObject Terreno = GameObject.Find("Terreno");
-		GameObject gm_castelo = GameObject.Find("castelo(vida)");
+		GameObject castelo = GameObject.Find("castelo(vida)");
 		// Each direction turns the terrain and castle and shows its own layer (11 to 14). The
 		// placement collider is that direction's ground object; 5 behaves like 1.
 		switch(MAINSCRIPT.DIRECAO){
 			case 1 :Terreno.transform.Rotate(0,0,0);
-				gm_castelo.transform.Rotate(0,0,0);
+				castelo.transform.Rotate(0,0,0);
 				Camera.main.cullingMask |= 1<<11;
-				norte1=GameObject.Find("norte1");	
+				chao=GameObject.Find("norte1");	
 				break;
 			case 2 : Terreno.transform.Rotate(0,270,0);
-					gm_castelo.transform.Rotate(0,270,0);
+					castelo.transform.Rotate(0,270,0);
 					Camera.main.cullingMask |= 1<<12;
-					norte1=GameObject.Find("leste1");
+					chao=GameObject.Find("leste1");
 					break;
 				case 3 : Terreno.transform.Rotate(0,179,0);
-					gm_castelo.transform.Rotate(0,179,0);
+					castelo.transform.Rotate(0,179,0);
 					Camera.main.cullingMask |= 1<<13;
-					norte1=GameObject.Find("sul1");	
+					chao=GameObject.Find("sul1");	
 					break;
 					case 4 : Terreno.transform.Rotate(0,89,0);
-						gm_castelo.transform.Rotate(0,89,0);
+						castelo.transform.Rotate(0,89,0);
 						Camera.main.cullingMask |= 1<<14;
-						norte1=GameObject.Find("oeste1");	
+						chao=GameObject.Find("oeste1");	
 						break;
 					case 5 :Terreno.transform.Rotate(0,0,0);
-						gm_castelo.transform.Rotate(0,0,0);
+						castelo.transform.Rotate(0,0,0);
 						Camera.main.cullingMask |= 1<<11;
-						norte1=GameObject.Find("norte1");	
+						chao=GameObject.Find("norte1");	
 						break;
 		}
 			
 		usada = new bool[Traps.Length];
-		area = norte1.collider;
+		area = chao.collider;
 	}
 	
 	
@@ -127,9 +127,9 @@ public class EZTraps : MonoBehaviour {
 			
 			// The ray is cast 40 px above the finger so the trap lands where it stays visible. The
 			// mouse path uses 20 px.
-			Ray r = Camera.main.ScreenPointToRay(mouse+Vector2.up*40);
-			RaycastHit hit = new RaycastHit();
-			if (Physics.Raycast(r, out hit) && ordem[seleciona]!=-1) {
+			Ray raio = Camera.main.ScreenPointToRay(mouse+Vector2.up*40);
+			RaycastHit hit;
+			if (Physics.Raycast(raio, out hit) && ordem[seleciona]!=-1) {
 				// Only hits on the current direction's ground collider count; clicks anywhere else
 				// are ignored.
 				if (hit.collider == area){
@@ -170,9 +170,9 @@ public class EZTraps : MonoBehaviour {
 					if(mouse.x<Screen.width*0.16f||mouse.x>Screen.width*0.845)
 						return;
 			
-				Ray r = Camera.main.ScreenPointToRay(mouse + Vector2.up*20);
-				RaycastHit hit = new RaycastHit();
-				if (Physics.Raycast(r, out hit) && ordem[seleciona]!=-1) {
+				Ray raio = Camera.main.ScreenPointToRay(mouse + Vector2.up*20);
+				RaycastHit hit;
+				if (Physics.Raycast(raio, out hit) && ordem[seleciona]!=-1) {
 					if (hit.collider == area){
 						Vector3 pos = hit.point;
 						Traps[ordem[seleciona]].transform.parent = null;

@@ -3,7 +3,7 @@ using UnityEngine;
 public class EZVitoria : MonoBehaviour {
 	
 	public UIButton  ursos,combos,vida,dinheiro;
-	int x,y,z,tot,totc;
+	int pontosMostrados,combosMostrados,danoMostrado,dinheiroMostrado,totc;
 	
 	public AudioSource musica;
 	public UIBtnLoadScene ls;
@@ -39,20 +39,20 @@ public class EZVitoria : MonoBehaviour {
 		return(x+"%");
 	}
 	
-	bool b,teste;
+	bool segurando,contando;
 	void Start () {
-		float xx = (Screen.width - AdWhirlBanner.GetInstance().GetMaxWidth(true)) / 2;
-		ControleBanners.SetPos((int)xx, 0);
+		float posX = (Screen.width - AdWhirlBanner.GetInstance().GetMaxWidth(true)) / 2;
+		ControleBanners.SetPos((int)posX, 0);
 		ControleBanners.SetVisible(true);
 		EZGameOver.contador=1;
 		Time.timeScale=1f;
-		xx=y=z=tot=0;
+		posX=combosMostrados=danoMostrado=dinheiroMostrado=0;
 		totc=Gameplay.COMBOS+Gameplay.pontos;
 		// Score loses the same fraction as life lost: combos+points 200 with vida 75 gives
 		// discount 0.25, 200 - 50 = 150.
 		float desconto=((100-Gameplay.vida)/100f);
-		float pnt=totc*desconto;
-		totc=totc-((int )pnt);
+		float perda=totc*desconto;
+		totc-=(int)perda;
 		Achievement.mandarLeaderboard(totc, Achievement.LevelScores);
 
 
@@ -61,49 +61,49 @@ public class EZVitoria : MonoBehaviour {
 		// From here on totc is the new cash total, not the score. The cash is saved at once,
 		// before the count-up finishes.
 		totc+=Gameplay.dinheiro+PlayerPrefs.GetInt("CASH");
-		teste=true;
+		contando=true;
 		musica.volume=MAINSCRIPT.VOL;
-		tot=Gameplay.dinheiro+PlayerPrefs.GetInt("CASH");
+		dinheiroMostrado=Gameplay.dinheiro+PlayerPrefs.GetInt("CASH");
 		PlayerPrefs.SetInt("CASH",totc);
 	}
 	void Update () {
 		Time.timeScale=1f;
-		// A tap jumps the current counter straight to its final value. b stops a held touch from
+		// A tap jumps the current counter straight to its final value. segurando stops a held touch from
 		// skipping several counters.
 		if(Input.touchCount>0 || Input.GetMouseButton(0)){
-			if(b)
+			if(segurando)
 				return;
-			b=true;
-			if(x<Gameplay.pontos){
-				x=Gameplay.pontos;
-			}else if(y<Gameplay.COMBOS){
-				y=Gameplay.COMBOS;
-			}else if(z<100-Gameplay.vida){
-				z=100-Gameplay.vida;
-			}else if(tot<totc){
-				tot=totc;
+			segurando=true;
+			if(pontosMostrados<Gameplay.pontos){
+				pontosMostrados=Gameplay.pontos;
+			}else if(combosMostrados<Gameplay.COMBOS){
+				combosMostrados=Gameplay.COMBOS;
+			}else if(danoMostrado<100-Gameplay.vida){
+				danoMostrado=100-Gameplay.vida;
+			}else if(dinheiroMostrado<totc){
+				dinheiroMostrado=totc;
 			}
 		}else 
-			b=false;
+			segurando=false;
 		
 		// Counts up one unit per frame, finishing points, then combos, then damage, then money.
-		if(teste){
-				if(x<Gameplay.pontos){
-					x++;	
-				}else if(y<Gameplay.COMBOS){
-						y++;	
-					}else if(z<100-Gameplay.vida){
-						z++;	
-					}else if(tot<totc){
-						tot++;	
+		if(contando){
+				if(pontosMostrados<Gameplay.pontos){
+					pontosMostrados++;	
+				}else if(combosMostrados<Gameplay.COMBOS){
+						combosMostrados++;	
+					}else if(danoMostrado<100-Gameplay.vida){
+						danoMostrado++;	
+					}else if(dinheiroMostrado<totc){
+						dinheiroMostrado++;	
 					}
 		}
 
 		
-		ursos.Text=texto(x);
-		combos.Text=texto(y);
-		vida.Text=textopercent(z);
-		dinheiro.Text=texto2(tot);
+		ursos.Text=texto(pontosMostrados);
+		combos.Text=texto(combosMostrados);
+		vida.Text=textopercent(danoMostrado);
+		dinheiro.Text=texto2(dinheiroMostrado);
 	}
 	
 	public void checavit(){

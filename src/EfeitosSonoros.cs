@@ -20,14 +20,14 @@ public class EfeitosSonoros : MonoBehaviour {
 											/// The last instance to run Start becomes the shared
 											/// instance; before any has started it is null.
 											/// </summary>
-											static EfeitosSonoros ef;
+											static EfeitosSonoros instancia;
 	
 	public static EfeitosSonoros getInstance(){
-		return(ef);	
+		return(instancia);	
 	}
 	
 	void Start () {
-		ef=this;
+		instancia=this;
 		fonte.volume=MAINSCRIPT.SFX;
 	}
 	

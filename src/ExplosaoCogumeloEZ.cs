@@ -5,7 +5,7 @@ public class ExplosaoCogumeloEZ : MonoBehaviour {
 	public float tempo, tempo2;
 	public AudioSource som;
 	float vol,sfx;
-	bool b;
+	bool dispensou;
 	
 	public UIPanelBase p;
 	
@@ -24,7 +24,7 @@ public class ExplosaoCogumeloEZ : MonoBehaviour {
 		p=GameObject.Find("nuke").GetComponent<UIPanelBase>();
 		p.BringIn();
 		
-		b=false;
+		dispensou=false;
 }
 	
 	void Update () {
@@ -47,9 +47,9 @@ public class ExplosaoCogumeloEZ : MonoBehaviour {
 		}
 		// The panel is dismissed once, at 2 s.
 		if(tempo>=2)
-			if(!b){
+			if(!dispensou){
 				p.Dismiss();
-				b=true;
+				dispensou=true;
 		}
 					
 		// Volumes fade back in over 8 s, e.g. at 2 s they are at a quarter.

@@ -22,14 +22,14 @@ public class Flutuar : MonoBehaviour {
 			angulo-=360;
 				
 		float sen = Mathf.Sin(angulo*Mathf.Deg2Rad);
-		RaycastHit hit = new RaycastHit();		
-		int n1=1<<LayerMask.NameToLayer("norte");
-		int n2=1<<LayerMask.NameToLayer("sul");
-		int n3=1<<LayerMask.NameToLayer("leste");
-		int n4=1<<LayerMask.NameToLayer("oeste");
-		int n5=1<<LayerMask.NameToLayer("bordas");
-		int nivel= n1 | n2 | n3 | n4| n5;
-		if(Physics.Raycast(transform.position, Vector3.down,out hit,100,nivel)){
+		RaycastHit hit;		
+		int norte=1<<LayerMask.NameToLayer("norte");
+		int sul=1<<LayerMask.NameToLayer("sul");
+		int leste=1<<LayerMask.NameToLayer("leste");
+		int oeste=1<<LayerMask.NameToLayer("oeste");
+		int bordas=1<<LayerMask.NameToLayer("bordas");
+		int camadas= norte | sul | leste | oeste| bordas;
+		if(Physics.Raycast(transform.position, Vector3.down,out hit,100,camadas)){
 			// Over the border layer the enemy stops hovering and drops under gravity.
 			if(LayerMask.LayerToName(hit.collider.gameObject.layer)=="bordas"){
 				rigidbody.useGravity=true;

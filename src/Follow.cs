@@ -17,12 +17,12 @@ public class Follow : MonoBehaviour {
 				Debug.DrawLine(juntapai.position,junta.position);
 				// Moves the body back by the joint's drift so junta stays over juntapai; while
 				// paused it does not move.
-				Vector3 pos=junta.position-juntapai.position;
+				Vector3 desvio=junta.position-juntapai.position;
 				if(Time.timeScale>0)
-					transform.position = transform.position -pos;
+					transform.position -= desvio;
 			// Turns toward the drift direction, blended twice per step, so it turns at about twice
 			// the rate of one blend.
-			Quaternion look=Quaternion.LookRotation(pos.normalized);
+			Quaternion look=Quaternion.LookRotation(desvio.normalized);
 			Quaternion dest=Quaternion.Slerp(transform.rotation,look,Time.fixedDeltaTime*speed*0.8f);
 			dest=Quaternion.Slerp(dest,look,Time.fixedDeltaTime*speed*0.8f);
 			transform.rotation=dest;

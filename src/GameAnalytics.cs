@@ -15,9 +15,9 @@ public class GameAnalytics {
 			AndroidJNI.AttachCurrentThread();
 				}
 		
-		AndroidJavaClass jc = new AndroidJavaClass("com.galbelor.plushwarstd.GameAnalytics");
+		AndroidJavaClass javaClass = new AndroidJavaClass("com.galbelor.plushwarstd.GameAnalytics");
 				
-		tracker =  jc.CallStatic<AndroidJavaObject>("GetInstance");
+		tracker =  javaClass.CallStatic<AndroidJavaObject>("GetInstance");
 	}
 	
 	private static GameAnalytics GetInstance(){

@@ -58,9 +58,9 @@ public class GamePlayGUI : MonoBehaviour {
 	
 	public int number;
 	
-	private float pos = 0;
+	private float tiroValor = 0;
 		
-	private float v = 0;
+	private float vidaValor = 0;
 	
 	private bool isPaused = false;
 	
@@ -78,11 +78,11 @@ public class GamePlayGUI : MonoBehaviour {
 
 		// A stored 0 means no cannon chosen yet and is treated as cannon 1; only cannons 0..2 are
 		// toggled, so the array needs at least three entries.
-		int sec = PlayerPrefs.GetInt("CANNSEC");
-		if (sec == 0)
-			sec = 1;
+		int canhaoEscolhido = PlayerPrefs.GetInt("CANNSEC");
+		if (canhaoEscolhido == 0)
+			canhaoEscolhido = 1;
 		for (int q=0; q<3; q++)
-			cannons[q].SetActiveRecursively(q == (sec-1));
+			cannons[q].SetActiveRecursively(q == (canhaoEscolhido-1));
 
 		// The terrain is made non-static while it is rotated and set static again once Start
 		// finishes.
@@ -118,8 +118,8 @@ public class GamePlayGUI : MonoBehaviour {
 			if (i==0)
 				continue;
 			
-			int t = PlayerPrefs.GetInt("BALL0"+(i+1));
-			if (t==0) {
+			int estoque = PlayerPrefs.GetInt("BALL0"+(i+1));
+			if (estoque==0) {
 				
 				// If the selected shot has no stock left, selection falls back to ball 0 before
 				// its button is hidden.
@@ -133,8 +133,8 @@ public class GamePlayGUI : MonoBehaviour {
 
 			// Toggle state 0 means stock available, 1 means empty; the label is the stock padded
 			// to two digits, e.g. 7 becomes "07".
-			toggleballs[i].SetToggleState(t != 0 ? 0 : 1);
-			toggleballs[i].Text = formato (t, 2);
+			toggleballs[i].SetToggleState(estoque != 0 ? 0 : 1);
+			toggleballs[i].Text = formato (estoque, 2);
 		}	
 		
 		terreno.isStatic = true;
@@ -154,16 +154,16 @@ public class GamePlayGUI : MonoBehaviour {
 	void LateUpdate () {
 		// The meter height maps to 0..1 over 5 world units and is capped at 1; a height of 2.5
 		// gives 0.5.
-		if (pos != meter.transform.position.y / 5.0f) {
-			pos = Mathf.Min(1.0f, meter.transform.position.y / 5.0f);
-			tiro.Value = pos;
+		if (tiroValor != meter.transform.position.y / 5.0f) {
+			tiroValor = Mathf.Min(1.0f, meter.transform.position.y / 5.0f);
+			tiro.Value = tiroValor;
 		}
 		
-		// v holds the scaled value while Gameplay.vida is on a 0..100 scale, so the two differ
+		// vidaValor holds the scaled value while Gameplay.vida is on a 0..100 scale, so the two differ
 		// whenever health is above 0 and the bar is refreshed every frame.
-		if (v != Gameplay.vida) {
-			v = Gameplay.vida / 100.0f;
-			vida.Value = v;
+		if (vidaValor != Gameplay.vida) {
+			vidaValor = Gameplay.vida / 100.0f;
+			vida.Value = vidaValor;
 		}
 		
 		if (pontos != Gameplay.pontos) {
@@ -220,8 +220,8 @@ public class GamePlayGUI : MonoBehaviour {
 		// hidden as soon as it runs out.
 		if (Gameplay.bomba != 0) {
 			int i = Gameplay.bomba;
-			int t = PlayerPrefs.GetInt("BALL0"+(i+1));
-			if (t==0) {
+			int estoque = PlayerPrefs.GetInt("BALL0"+(i+1));
+			if (estoque==0) {
 				
 				if (Gameplay.bomba == i) {
 					Gameplay.bomba = 0;
@@ -231,9 +231,9 @@ public class GamePlayGUI : MonoBehaviour {
 				radioballs[i].gameObject.active = false;
 			}
 			
-			toggleballs[i].SetToggleState(t != 0 ? 0 : 1);
+			toggleballs[i].SetToggleState(estoque != 0 ? 0 : 1);
 			
-			toggleballs[i].Text = formato (t, 2);
+			toggleballs[i].Text = formato (estoque, 2);
 		}
 		
 		// One queued combo is shown per frame: 2..5 map to popups 0..3, and 6 or more share popup

@@ -41,15 +41,15 @@ public class InstanciadorProximidade : MonoBehaviour {
 				Escolhido = Random.Range(0, InstanciadorRemoto.getInstance().Lenght());
 				for (int i=0; i<quantos && (performance.fps > Setup.FPS_MIN || Gameplay.ursos < Setup.ursosmin); i++) {
 					// Monsters are scattered within a 10-unit radius on the horizontal plane.
-					Vector2 random = Random.insideUnitCircle * 10;
-					Vector3 pos = this.transform.position + new Vector3 (random.x, 0, random.y);
-					GameObject zombie = InstanciadorRemoto.getInstance ().instancia (Escolhido, pos, transform.rotation);
+					Vector2 desvio = Random.insideUnitCircle * 10;
+					Vector3 pos = this.transform.position + new Vector3 (desvio.x, 0, desvio.y);
+					GameObject monstro = InstanciadorRemoto.getInstance ().instancia (Escolhido, pos, transform.rotation);
 					// The free-roaming behaviour is removed so only the rail follower drives the
 					// monster toward the previous waypoint.
-					Destroy (zombie.GetComponent<zombie> ());
-					zombierail zb = zombie.GetComponent<zombierail> ();
-					zb.destino = waypoint.prev.gameObject;
-					zb.enabled = true;
+					Destroy (monstro.GetComponent<zombie> ());
+					zombierail seguidor = monstro.GetComponent<zombierail> ();
+					seguidor.destino = waypoint.prev.gameObject;
+					seguidor.enabled = true;
 				}
 			}else{
 				tempo +=Time.deltaTime;

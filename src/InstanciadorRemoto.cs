@@ -30,9 +30,7 @@ public class InstanciadorRemoto : MonoBehaviour {
 	}
 	
 	public GameObject instancia(int Escolhido, Vector3 pos, Quaternion rot){
-		GameObject Temp1 = (GameObject)Instantiate(Bixo[Escolhido], pos, rot);
-		
-		return Temp1;
+		return (GameObject)Instantiate(Bixo[Escolhido], pos, rot);
 	}
 	
 	public int Lenght(){

@@ -4,17 +4,17 @@ using UnityEngine;
 /// Rolls for bonus drops at a position; each difficulty uses its own odds and caps.
 /// </summary>
 public class InstanciarBonus : MonoBehaviour {
-	private static InstanciarBonus b;
+	private static InstanciarBonus instancia;
 	
 	public GameObject[] bonus;
 	
 	public GameObject[] minis;
 	
 	public static void instanciar(Vector3 posicao, int tipo) {
-		if (b == null)
-			b = (InstanciarBonus) FindObjectOfType(typeof (InstanciarBonus));
+		if (instancia == null)
+			instancia = (InstanciarBonus) FindObjectOfType(typeof (InstanciarBonus));
 		
-		b.instanciarl(posicao, tipo);
+		instancia.instanciarl(posicao, tipo);
 	}
 	
 	private int timehard = 0;
@@ -22,13 +22,13 @@ public class InstanciarBonus : MonoBehaviour {
 	private int nuclearhard = 0;
 	
 	private void instanciarl(Vector3 posicao, int tipo) {
-		// val below 0.20 drops a random bonus; on difficulty 1 and above, 0.20 to 0.30 spawns
+		// chance below 0.20 drops a random bonus; on difficulty 1 and above, 0.20 to 0.30 spawns
 		// minis of the given type instead.
-		float val = Random.Range(0, 1.0f);
+		float chance = Random.Range(0, 1.0f);
 		switch (MAINSCRIPT.NIVELDIF) {
 		case 0:
 		case 4:
-			if (val < 0.20f) {
+			if (chance < 0.20f) {
 				int sorteio = Random.Range(0, 6);
 				if (sorteio == 5) {
 					// Bonus 5 is not dropped while a time bonus is active or already spawned, and
@@ -45,7 +45,7 @@ public class InstanciarBonus : MonoBehaviour {
 			break;
 		case 1:
 
-			if (val < 0.20f) {
+			if (chance < 0.20f) {
 				int sorteio = Random.Range(0, 6);
 				if (sorteio == 5) {
 					if (BonusTempo.ativo || BonusTempo.spawned) {
@@ -70,7 +70,7 @@ public class InstanciarBonus : MonoBehaviour {
 				if (sorteio != 4 && sorteio != 5) {
 					GameObject.Instantiate(bonus[sorteio], posicao, Quaternion.Euler(0f, 0f, 0f));
 				}
-			} else if (val < 0.30f) {
+			} else if (chance < 0.30f) {
 
 				for (int i=0; i<3 && performance.fps > Setup.FPS_MIN; i++) {
 					if(tipo < minis.Length) {
@@ -80,7 +80,7 @@ public class InstanciarBonus : MonoBehaviour {
 			}
 			break;
 		default:
-			if (val < 0.20f) {
+			if (chance < 0.20f) {
 				int sorteio = Random.Range(0, 6);
 				if (sorteio == 5) {
 					if (BonusTempo.ativo || BonusTempo.spawned) {
@@ -106,7 +106,7 @@ public class InstanciarBonus : MonoBehaviour {
 				if (sorteio != 4 && sorteio != 5) {
 					GameObject.Instantiate(bonus[sorteio], posicao, Quaternion.Euler(0f, 0f, 0f));
 				}
-			} else if (val < 0.30f) {
+			} else if (chance < 0.30f) {
 				// Minis scale with difficulty, 2*d+2 capped at 8: difficulty 2 gives 6, difficulty
 				// 3 and above give 8.
 				int quantos = 2 * MAINSCRIPT.NIVELDIF + 2;

@@ -7,7 +7,7 @@ using UnityEngine;
 
 public class MudarMaterial : MonoBehaviour
 {
-	private Stack s;
+	private Stack pilha;
 	
     public Material m1;
     public Material m2;
@@ -18,19 +18,19 @@ public class MudarMaterial : MonoBehaviour
     /// </summary>
     private void Update ()
     {
-        s = new Stack();
-        s.Push(transform);
+        pilha = new Stack();
+        pilha.Push(transform);
         if (ativa) {
          
-            Renderer[] mrs = this.gameObject.GetComponentsInChildren<Renderer>();
-            foreach (Renderer r in mrs) {
+            Renderer[] renderizadores = this.gameObject.GetComponentsInChildren<Renderer>();
+            foreach (Renderer r in renderizadores) {
                 print(r.gameObject.name+" "+r.materials[0]+" "+m1);
                 // The array is a copy, so it must be assigned back for the change to apply.
                 Material[] materiais = r.materials;
-                materiais[0] = (m2);
+                materiais[0] = m2;
                 r.materials = materiais;
             }
-        	print("foi " + mrs.Length);
+        	print("foi " + renderizadores.Length);
         
         }
         ativa = false;

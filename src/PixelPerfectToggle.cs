@@ -19,15 +19,13 @@ public class PixelPerfectToggle : MonoBehaviour
         // One-shot: applies both flags to child buttons and pixelPerfect to child texts, then
         // resets. Inactive children are skipped.
         if (ativa) {
-            UIButton[] buttons = transform.GetComponentsInChildren<UIButton>();
-            foreach (UIButton b in buttons) {
-                b.pixelPerfect = ligadoPixelPerfect;
-                b.autoResize = ligadoAutoResize;
+            foreach (UIButton botao in transform.GetComponentsInChildren<UIButton>()) {
+                botao.pixelPerfect = ligadoPixelPerfect;
+                botao.autoResize = ligadoAutoResize;
             }
             
-            SpriteText[] texts = transform.GetComponentsInChildren<SpriteText>(); 
-            foreach (SpriteText t in texts) {
-                t.pixelPerfect = ligadoPixelPerfect;
+            foreach (SpriteText texto in transform.GetComponentsInChildren<SpriteText>()) {
+                texto.pixelPerfect = ligadoPixelPerfect;
             }
         }
         ativa = false;

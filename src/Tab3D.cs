@@ -5,7 +5,7 @@ public class Tab3D : MonoBehaviour {
 	public UIPanelManager manager;
 	public UIPanelBase b;
 	private Vector3 scale;
-	private bool bo = false;
+	private bool enlarged = false;
 	// Use this for initialization
 	void Start () {
 		// Cached before any scaling so Update can restore the exact original size.
@@ -29,17 +29,17 @@ public class Tab3D : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// bo limits the write to the frames where the panel becomes current or stops being
+		// enlarged limits the write to the frames where the panel becomes current or stops being
 		// current; a scale of 1 becomes 1.2.
-		if(manager.CurrentPanel == b && !bo)
+		if(manager.CurrentPanel == b && !enlarged)
 		{
 			transform.localScale = scale * 1.2f;
-			bo = true;
+			enlarged = true;
 		}
-		else if(manager.CurrentPanel != b && bo)
+		else if(manager.CurrentPanel != b && enlarged)
 		{
 			transform.localScale = scale;
-			bo = false;
+			enlarged = false;
 		}
 	}
 }

@@ -28,7 +28,6 @@ public class WaypointControl : MonoBehaviour
                 w[i].tag = "waypoint";
 
                 RaycastHit hit;
-                hit = new RaycastHit();
                 // Lifted to y 150, then a 200-unit ray down hits only layer "norte". A hit sets it
                 // raio above the ground; a miss leaves it at 150.
                 w[i].transform.position = new Vector3(w[i].transform.position.x, 150, w[i].transform.position.z);

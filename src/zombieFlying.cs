@@ -13,7 +13,7 @@ public class zombieFlying : zombie
 		this.clip.volume = MAINSCRIPT.SFX;
 		this.zigzag = UnityEngine.Random.Range(3, 7);
 		this.zig = Vector3.left;
-		this.zag = (float)this.zigzag / 2f;
+		this.zag = this.zigzag / 2f;
 		// Every bear adds one to Gameplay.ursos here; each path that destroys it below takes one
 		// back off.
 		Gameplay.ursos++;
@@ -47,16 +47,14 @@ public class zombieFlying : zombie
 		}
 		// Flying bears must pass through the side walls, so collisions with every "parede" object
 		// are switched off.
-		GameObject[] array = GameObject.FindGameObjectsWithTag("parede");
-		foreach (GameObject gameObject in array)
+		foreach (GameObject parede in GameObject.FindGameObjectsWithTag("parede"))
 		{
-			Physics.IgnoreCollision(this.collider, gameObject.collider, true);
+			Physics.IgnoreCollision(this.collider, parede.collider, true);
 		}
 		// InverseLerp gives 0..1 across x in [-10, 10], so Asin yields 0..90 degrees; a random
 		// quarter turn is added. Example: x = 0 gives 0.5, asin 30 degrees, plus 0, 90, 180 or
 		// 270.
-		float num = Mathf.Asin(Mathf.InverseLerp(-10f, 10f, base.transform.position.x));
-		this.angulo = num * 57.29578f + (float)(90 * UnityEngine.Random.Range(0, 4));
+		this.angulo = Mathf.Asin(Mathf.InverseLerp(-10f, 10f, base.transform.position.x)) * Mathf.Rad2Deg + 90 * UnityEngine.Random.Range(0, 4);
 	}
 
 	private void OnCollisionEnter(Collision collision)
@@ -68,13 +66,13 @@ public class zombieFlying : zombie
 			switch (MAINSCRIPT.NIVELDIF)
 			{
 			case 0:
-				Gameplay.vida = Gameplay.vida - 4;
+				Gameplay.vida -= 4;
 				break;
 			case 1:
-				Gameplay.vida = Gameplay.vida - 7;
+				Gameplay.vida -= 7;
 				break;
 			default:
-				Gameplay.vida = Gameplay.vida - 10;
+				Gameplay.vida -= 10;
 				break;
 			}
 			this.invadiu();
@@ -85,16 +83,16 @@ public class zombieFlying : zombie
 	{
 		if (!this.morre)
 		{
-			float num = Vector3.Distance(base.gameObject.transform.position, this.Castelo.transform.position);
+			float distancia = Vector3.Distance(base.gameObject.transform.position, this.Castelo.transform.position);
 			// Dive phase: turns toward a point two units past the castle, turning faster each step
 			// since rotacionar2 keeps growing.
-			if ((float)num < (float)this.distanciakamikaze)
+			if (distancia < this.distanciakamikaze)
 			{
-				Quaternion quaternion = Quaternion.LookRotation(this.Castelo.transform.position + Vector3.forward * 2f - base.transform.position);
-				base.transform.rotation = Quaternion.Slerp(base.transform.rotation, quaternion, this.rotacionar2);
+				Quaternion rotacaoAlvo = Quaternion.LookRotation(this.Castelo.transform.position + Vector3.forward * 2f - base.transform.position);
+				base.transform.rotation = Quaternion.Slerp(base.transform.rotation, rotacaoAlvo, this.rotacionar2);
 				this.rotacionar2 += Time.fixedDeltaTime / 2f;
 				this.speed = 5;
-				base.transform.position += base.transform.forward / (float)this.speed;
+				base.transform.position += base.transform.forward / this.speed;
 			}
 			else
 			{
@@ -105,7 +103,7 @@ public class zombieFlying : zombie
 				{
 					this.angulo -= 360f;
 				}
-				float num2 = Mathf.Sin(this.angulo * 0.017453292f);
+				float seno = Mathf.Sin(this.angulo * Mathf.Deg2Rad);
 				if (this.rotacionar > 1f)
 				{
 					this.dir = -1f;
@@ -117,28 +115,27 @@ public class zombieFlying : zombie
 				this.descida = this.dir;
 				this.rotacionar += this.dir * Time.smoothDeltaTime / 2f;
 				Vector3 position = base.transform.position;
-				if ((float)num < (float)this.distanciadedecida)
+				if (distancia < this.distanciadedecida)
 				{
-					base.transform.position = Vector3.Lerp(new Vector3(-10f, base.transform.position.y, base.transform.position.z), new Vector3(10f, base.transform.position.y, base.transform.position.z), 0.5f + num2 / 2f);
+					base.transform.position = Vector3.Lerp(new Vector3(-10f, base.transform.position.y, base.transform.position.z), new Vector3(10f, base.transform.position.y, base.transform.position.z), 0.5f + seno / 2f);
 				}
 				else
 				{
-					base.transform.position = Vector3.Lerp(new Vector3(-5f, base.transform.position.y, base.transform.position.z), new Vector3(5f, base.transform.position.y, base.transform.position.z), 0.5f + num2 / 2f);
+					base.transform.position = Vector3.Lerp(new Vector3(-5f, base.transform.position.y, base.transform.position.z), new Vector3(5f, base.transform.position.y, base.transform.position.z), 0.5f + seno / 2f);
 				}
-				base.transform.rotation = Quaternion.Slerp(Quaternion.Euler(0f, 25f, -15f), Quaternion.Euler(0f, -25f, 15f), 0.5f + num2 / 2f);
-				RaycastHit raycastHit;
-				raycastHit = default(RaycastHit);
-				int num3 = 1 << LayerMask.NameToLayer("norte");
-				int num4 = 1 << LayerMask.NameToLayer("sul");
-				int num5 = 1 << LayerMask.NameToLayer("leste");
-				int num6 = 1 << LayerMask.NameToLayer("oeste");
-				int num7 = 1 << LayerMask.NameToLayer("bordas");
-				int num8 = num3 | num4 | num5 | num6 | num7;
+				base.transform.rotation = Quaternion.Slerp(Quaternion.Euler(0f, 25f, -15f), Quaternion.Euler(0f, -25f, 15f), 0.5f + seno / 2f);
+				RaycastHit hit;
+				int norte = 1 << LayerMask.NameToLayer("norte");
+				int sul = 1 << LayerMask.NameToLayer("sul");
+				int leste = 1 << LayerMask.NameToLayer("leste");
+				int oeste = 1 << LayerMask.NameToLayer("oeste");
+				int bordas = 1 << LayerMask.NameToLayer("bordas");
+				int camadas = norte | sul | leste | oeste | bordas;
 				// Looks down onto the ground layers; over "bordas" the bear drops by gravity with
 				// no drag.
-				if (Physics.Raycast(base.transform.position, Vector3.down, out raycastHit, 100f, num8))
+				if (Physics.Raycast(base.transform.position, Vector3.down, out hit, 100f, camadas))
 				{
-					if (LayerMask.LayerToName(raycastHit.collider.gameObject.layer) == "bordas")
+					if (LayerMask.LayerToName(hit.collider.gameObject.layer) == "bordas")
 					{
 						base.rigidbody.useGravity = true;
 						base.rigidbody.drag = 0f;
@@ -146,20 +143,20 @@ public class zombieFlying : zombie
 					else
 					{
 						// Target height runs from 5 near the castle to 7 at distanciadedecida and
-						// above; num10 is how far below that height the bear sits.
-						float num9 = Mathf.Lerp(5f, 7f, num / this.distanciadedecida);
-						float num10 = num9 - raycastHit.distance;
+						// above; falta is how far below that height the bear sits.
+						float alturaAlvo = Mathf.Lerp(5f, 7f, distancia / this.distanciadedecida);
+						float falta = alturaAlvo - hit.distance;
 						position = base.transform.position;
 						// caindo starts true: the bear sinks each step until it is below the
 						// target height, then only rises toward it.
 						if (this.caindo)
 						{
-							this.caindo = num10 < 0f;
+							this.caindo = falta < 0f;
 							base.transform.position = new Vector3(position.x, position.y - Time.smoothDeltaTime, position.z);
 						}
 						else
 						{
-							base.transform.position = new Vector3(position.x, position.y + Mathf.SmoothStep(num10 - 1.5f, num10, Mathf.Abs(num2)), position.z);
+							base.transform.position = new Vector3(position.x, position.y + Mathf.SmoothStep(falta - 1.5f, falta, Mathf.Abs(seno)), position.z);
 						}
 					}
 				}
@@ -167,7 +164,7 @@ public class zombieFlying : zombie
 				{
 					print("nao bateu");
 				}
-				base.transform.position += Vector3.forward / (float)this.speed;
+				base.transform.position += Vector3.forward / this.speed;
 			}
 		}
 		else
@@ -246,11 +243,11 @@ public class zombieFlying : zombie
 			}
 			// The transform is taken before the head is destroyed so the replacement spawns where
 			// it was.
-			Transform transform = this.cabeca.transform;
+			Transform transformCabeca = this.cabeca.transform;
 			UnityEngine.Object.Destroy(this.cabeca);
 			if (this.cabeca2)
 			{
-				UnityEngine.Object.Instantiate(this.cabeca2, transform.position, transform.rotation);
+				UnityEngine.Object.Instantiate(this.cabeca2, transformCabeca.position, transformCabeca.rotation);
 			}
 			if (this.angry)
 			{

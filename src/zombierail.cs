@@ -30,8 +30,7 @@ public class zombierail : zombie
 			return null;
 		}
 		// Random pick; returns null when no waypoint exists.
-		int num = UnityEngine.Random.Range(0, zombierail.waypoints.Length);
-		return zombierail.waypoints[num];
+		return zombierail.waypoints[UnityEngine.Random.Range(0, zombierail.waypoints.Length)];
 	}
 
 	private void Start()
@@ -100,9 +99,8 @@ public class zombierail : zombie
 
 	private void FixedUpdate()
 	{
-		Vector3 position = base.transform.position;
 		// Fell 20 units below the castle: remove it straight away without bonus or kill.
-		if (position.y <= this.Castelo.transform.position.y - 20f)
+		if (base.transform.position.y <= this.Castelo.transform.position.y - 20f)
 		{
 			Gameplay.ursos--;
 			UnityEngine.Object.Destroy(base.gameObject);
@@ -148,7 +146,7 @@ public class zombierail : zombie
 		}
 		if (!this.morre)
 		{
-			if ((float)this.zag > (float)this.zigzag)
+			if (this.zag > this.zigzag)
 			{
 				this.zig *= -1f;
 				this.zag = 0f;
@@ -158,26 +156,26 @@ public class zombierail : zombie
 				this.zag += Time.fixedDeltaTime;
 			}
 			// A time bonus halves both sideways and forward steps.
-			float num = (!this.slowed) ? 1f : 2f;
+			float fator = (!this.slowed) ? 1f : 2f;
 			if (this.destino)
 			{
 				base.transform.LookAt(this.destino.transform);
 			}
-			base.transform.Translate(this.zig / (40f * num));
+			base.transform.Translate(this.zig / (40f * fator));
 			if (!this.angry)
 			{
 				switch (MAINSCRIPT.NIVELDIF)
 				{
 				case 0:
-					base.transform.Translate(Vector3.forward / ((float)this.speed * num));
+					base.transform.Translate(Vector3.forward / (this.speed * fator));
 					break;
 				case 1:
 					// Integer division: with speed 30, step lengths are 1/30, 1/15 and 1/10 for
 					// difficulties 0, 1 and higher.
-					base.transform.Translate(Vector3.forward / ((float)(this.speed / 2) * num));
+					base.transform.Translate(Vector3.forward / ((this.speed / 2) * fator));
 					break;
 				default:
-					base.transform.Translate(Vector3.forward / ((float)(this.speed / 3) * num));
+					base.transform.Translate(Vector3.forward / ((this.speed / 3) * fator));
 					break;
 				}
 			}
@@ -186,16 +184,16 @@ public class zombierail : zombie
 				switch (MAINSCRIPT.NIVELDIF)
 				{
 				case 0:
-					base.transform.Translate(Vector3.forward / (15f * num));
+					base.transform.Translate(Vector3.forward / (15f * fator));
 					break;
 				case 1:
-					base.transform.Translate(Vector3.forward / (10f * num));
+					base.transform.Translate(Vector3.forward / (10f * fator));
 					break;
 				case 4:
-					base.transform.Translate(Vector3.forward / (5E-06f * num));
+					base.transform.Translate(Vector3.forward / (5E-06f * fator));
 					break;
 				default:
-					base.transform.Translate(Vector3.forward / (9f * num));
+					base.transform.Translate(Vector3.forward / (9f * fator));
 					break;
 				}
 			}
