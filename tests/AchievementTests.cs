@@ -22,8 +22,8 @@ public class AchievementTests : SceneTest
 
 	static void Queued(params string[] ids) { Assert.Equal(ids, A.achievementsList); }
 
-	[Fact] // Job 3: sign-in, queue reported at 100 and shown for 6 s one at a time; Game Center screens and scores.
-	public void Job3_Achievements_SignInQueueBannersAndLeaderboards()
+	[Fact] // Sign-in, queue reported at 100 and shown for 6 s one at a time; Game Center screens and scores.
+	public void Achievements_SignInQueueBannersAndLeaderboards()
 	{
 		GameObject dash = Add<Dashboard>("Dashboard").gameObject;
 		dash.SendMessage("abrir");
@@ -62,7 +62,7 @@ public class AchievementTests : SceneTest
 		Assert.Equal(new Rect(120, 0, 240, 50), GUI.Drawn[0].Rect);
 	}
 
-	[Fact] // Mend 1: easy play is stored under JogouNoFacil and, after a restart, still bars the no-death award.
+	[Fact] // Easy play is stored under JogouNoFacil and, after a restart, still bars the no-death award.
 	public void Nothard_StoresEasyPlayThatBarsTheHardAwards()
 	{
 		Scene();
@@ -77,7 +77,7 @@ public class AchievementTests : SceneTest
 		Queued(A.matouMask, A.FinishTheGame);
 	}
 
-	[Fact] // Mend 2: a stored death is read back by reset(false) and cleared by reset(true).
+	[Fact] // A stored death is read back by reset(false) and cleared by reset(true).
 	public void Reset_ReadsADeathBackAndEraseClearsIt()
 	{
 		Scene();
@@ -90,7 +90,7 @@ public class AchievementTests : SceneTest
 		Assert.False(A.died);
 	}
 
-	[Fact] // Mend 3: a new player killing the three bosses with simple balls gets every boss award.
+	[Fact] // A new player killing the three bosses with simple balls gets every boss award.
 	public void KilledBoss_AllWithSimpleBallsGrantsMatouBossesSimple()
 	{
 		Scene();
@@ -117,7 +117,7 @@ public class AchievementTests : SceneTest
 		Queued(A.matouBox, A.matouTower, A.matouMask, A.FinishTheGame, A.FinishTheGameHardNoDeath);
 	}
 
-	[Fact] // Mend 4: traps 2 to 6 do not grant "buy all traps"; trap 1 completes it.
+	[Fact] // Traps 2 to 6 do not grant "buy all traps"; trap 1 completes it.
 	public void BoughtTrap_AllTrapsNeedsTrapOne()
 	{
 		Scene();
@@ -144,7 +144,7 @@ public class AchievementTests : SceneTest
 		Assert.False(A.k1000);
 	}
 
-	[Fact] // Mend 9: Start loads the stored counts, so kills and scores add to an earlier run's.
+	[Fact] // Start loads the stored counts, so kills and scores add to an earlier run's.
 	public void Start_LoadsStoredCountsAndScore()
 	{
 		A.dead_bears = A.totalscore = 0;

@@ -46,9 +46,9 @@ public class BearTests : SceneTest
 		Gameplay.ursos = Achievement.dead_bears = MAINSCRIPT.NIVELDIF = 0; performance.fps = 60;
 	}
 
-	// Job 21: flight; mend 7 keeps the narrow sway far from the castle.
+	// Flight: the sway stays narrow far from the castle.
 	[Fact]
-	public void Job21_FlyingBear_SwaysNarrowFarHoldsHeightAndDives()
+	public void FlyingBear_SwaysNarrowFarHoldsHeightAndDives()
 	{
 		Stage.Ground(11);
 		var castle = Stage.At("castelo", new Vector3(0, 0, 60));
@@ -62,9 +62,9 @@ public class BearTests : SceneTest
 		Assert.True(Host.RunUntil(() => Vector3.Distance(z.transform.position, castle.transform.position) < 3, 40));
 	}
 
-	// Job 21: kills count and drop.
+	// Kills count and drop.
 	[Fact]
-	public void Job21_FlyingBear_KilledBearsCountAndDrop()
+	public void FlyingBear_KilledBearsCountAndDrop()
 	{
 		Reset(); Random.seed = 3;
 		Stage.At("castelo", new Vector3(0, 0, 500)); Stage.Drops();
@@ -83,9 +83,9 @@ public class BearTests : SceneTest
 		Assert.True(Enumerable.Range(0, 6).Sum(i => Stage.Count("b" + i)) > 0);
 	}
 
-	// Job 21: castle hit costs life by difficulty.
+	// Castle hit costs life by difficulty.
 	[Fact]
-	public void Job21_CastleHit_CostsLifeByDifficulty_CountsNoKill()
+	public void CastleHit_CostsLifeByDifficulty_CountsNoKill()
 	{
 		Reset(); Gameplay.vida = 100;
 		Stage.At("castelo", new Vector3(0, 0, 500)); var wall = new GameObject("castelo(vida)");
@@ -104,9 +104,9 @@ public class BearTests : SceneTest
 	static GameObject Way(Vector3 p, GameObject prev) { var g = Stage.At("way", p); g.AddComponent<nextWay>().prev = prev; return g; }
 	static void Train() { Application.LoadLevel("cenario trem"); Host.Frame(); MAINSCRIPT.ESTACAO = 5; Reset(); }
 
-	// Job 22: train level; mend 8 removes the bear at the chain's end.
+	// Train level: the bear is removed at the chain's end.
 	[Fact]
-	public void Job22_TrainLevel_SpawnsRailBearsThatLeaveAtTheChainsEnd()
+	public void TrainLevel_SpawnsRailBearsThatLeaveAtTheChainsEnd()
 	{
 		Train();
 		Stage.At("castelo", new Vector3(0, 0, -100));
@@ -129,7 +129,7 @@ public class BearTests : SceneTest
 		Assert.True(off == null); Assert.Equal(0, Gameplay.ursos);
 	}
 
-	// Job 22: rail bear rules; each load of the level finds its own waypoints.
+	// Rail bear rules; each load of the level finds its own waypoints.
 	[Fact]
 	public void RailBear_SlowsUnderTimeBonus_GoesForCastle_RemovedWhenFalling()
 	{

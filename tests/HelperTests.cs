@@ -12,9 +12,9 @@ public class HelperTests : SceneTest
 		return "b0 b1 b2 b3 b4 b5 m".Split().Select(Stage.Count).ToArray();
 	}
 
-	// Job 23: bonus drops by difficulty.
+	// Bonus drops by difficulty.
 	[Fact]
-	public void Job23_BonusDrops_FollowEachDifficultysRules()
+	public void BonusDrops_FollowEachDifficultysRules()
 	{
 		performance.fps = 60; BonusTempo.ativo = BonusTempo.spawned = BonusNuclear.spawned = false; Random.seed = 5;
 		var c = Roll(0);
@@ -30,9 +30,9 @@ public class HelperTests : SceneTest
 
 	static (string, float) Last() { var p = AudioSource.Played.Last(); return (p.clip.name, p.volume); }
 
-	// Job 24: sound effects.
+	// Sound effects.
 	[Fact]
-	public void Job24_Playsound_LoadsTheEffectAndPlaysAtSfx()
+	public void Playsound_LoadsTheEffectAndPlaysAtSfx()
 	{
 		MAINSCRIPT.SFX = 0.5f;
 		var e = Add<EfeitosSonoros>("sfx"); e.fonte = e.gameObject.AddComponent<AudioSource>(); e.efeitos = new AudioClip[11];
@@ -43,9 +43,9 @@ public class HelperTests : SceneTest
 		e.Playsound(10); Assert.Equal(("moedinha2", 0.3f), Last());
 	}
 
-	// Job 26: hover and follow.
+	// Hover and follow.
 	[Fact]
-	public void Job26_HoverAndFollow()
+	public void HoverAndFollow()
 	{
 		Stage.Ground(11); Stage.Ground(15, 200); Stage.At("castelo", new Vector3(0, 0, 100));
 		var f = Stage.At("enemy", new Vector3(0, 10, 0)).AddComponent<Flutuar>();
@@ -60,7 +60,7 @@ public class HelperTests : SceneTest
 		Assert.True(f.rigidbody.useGravity && !f.enabled); Assert.True(b.junta.position == b.juntapai.position);
 	}
 
-	// Mend 11: Follow turns toward its drift by two full blends a step.
+	// Follow turns toward its drift by two full blends a step.
 	[Fact]
 	public void Follow_TurnsByTwoBlendsAStep()
 	{
@@ -73,9 +73,9 @@ public class HelperTests : SceneTest
 		Assert.Equal(-90 * (1 - System.Math.Pow(0.92, 10)), System.Math.Atan2(f.x, f.z) * Mathf.Rad2Deg, 1);
 	}
 
-	// Job 27: motion helpers.
+	// Motion helpers.
 	[Fact]
-	public void Job27_MotionHelpers()
+	public void MotionHelpers()
 	{
 		var w = Add<GiraAsRodas>("wheel"); w.rotacao = 90;
 		var r = Add<RotacionaEmTornoDeSi>("spin"); r.rotacao = 90;
@@ -97,9 +97,9 @@ public class HelperTests : SceneTest
 
 	static T Under<T>(Component parent) where T : Component { var c = new GameObject().AddComponent<T>(); c.transform.parent = parent.transform; return c; }
 
-	// Job 28: editor tools.
+	// Editor tools.
 	[Fact]
-	public void Job28_EditorTools_RunOnceWhenTicked()
+	public void EditorTools_RunOnceWhenTicked()
 	{
 		var mm = Add<MudarMaterial>("mm"); var rr = Under<Renderer>(mm); rr.material = new Material(); mm.m2 = new Material(); mm.ativa = true;
 		var pp = Add<PixelPerfectToggle>("pp"); var btn = Under<UIButton>(pp); var st = Under<SpriteText>(pp); pp.ligadoPixelPerfect = pp.ativa = true;

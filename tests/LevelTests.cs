@@ -29,9 +29,9 @@ public class LevelTests : SceneTest
 		return g;
 	}
 
-	// Job 18: level play: HUD, pause, shot choice, combos.
+	// Level play: HUD, pause, shot choice, combos.
 	[Fact]
-	public void Job18_LevelPlay_HudPauseBallsAndCombos()
+	public void LevelPlay_HudPauseBallsAndCombos()
 	{
 		PlayerPrefs.SetInt("BALL02", 0); PlayerPrefs.SetInt("BALL03", 4);
 		Add<MusicEterna>("music");
@@ -55,9 +55,9 @@ public class LevelTests : SceneTest
 		Assert.Equal(1, Stage.Count("combo1"));
 	}
 
-	// Job 18: time-out vs death.
+	// Time-out vs death.
 	[Theory, InlineData(false), InlineData(true)]
-	public void Job18_TimeOutWinsTheWave_DeathLoadsGameOver(bool dies)
+	public void TimeOutWinsTheWave_DeathLoadsGameOver(bool dies)
 	{
 		MAINSCRIPT.WAVESWINTER2 = 0;
 		var g = Level(3, 2);
@@ -69,9 +69,9 @@ public class LevelTests : SceneTest
 		Host.Run(0.2f); Assert.Equal(dies ? "Game Over" : "LoadingEZ", Level());
 	}
 
-	// Job 18: last stage unlocks the season; all waves won bring the boss.
+	// Last stage unlocks the season; all waves won bring the boss.
 	[Theory, InlineData(5), InlineData(1)]
-	public void Job18_LastStageUnlocksNextSeason_AllWavesWonBringTheBoss(int direcao)
+	public void LastStageUnlocksNextSeason_AllWavesWonBringTheBoss(int direcao)
 	{
 		MAINSCRIPT.WAVESFALL1 = 1; MAINSCRIPT.WAVESFALL2 = MAINSCRIPT.WAVESFALL3 = MAINSCRIPT.WAVESFALL4 = 2;
 		var g = Level(2, direcao);
@@ -82,7 +82,7 @@ public class LevelTests : SceneTest
 		Assert.Equal(boss ? "LoadingEZ" : "", Level());
 	}
 
-	// Job 18: clock speed per season.
+	// Clock speed per season.
 	[Fact]
 	public void Clock_SpeedPerSeason()
 	{
@@ -99,9 +99,9 @@ public class LevelTests : SceneTest
 		}
 	}
 
-	// Job 19: victory screen.
+	// Victory screen.
 	[Fact]
-	public void Job19_Victory_ScoresCountsAndMovesOn()
+	public void Victory_ScoresCountsAndMovesOn()
 	{
 		Add<ControleBanners>("banners");
 		Gameplay.pontos = Gameplay.COMBOS = 100; Gameplay.vida = 75; Gameplay.dinheiro = 50;
@@ -122,9 +122,9 @@ public class LevelTests : SceneTest
 		Assert.Equal("Win", Level());
 	}
 
-	// Job 20: game over.
+	// Game over.
 	[Fact]
-	public void Job20_GameOver_SoundMessageAndMenu()
+	public void GameOver_SoundMessageAndMenu()
 	{
 		MAINSCRIPT.VOL = 0.5f; EZGameOver.contador = 20;
 		var o = Many<EZGameOver>("a b");
@@ -140,9 +140,9 @@ public class LevelTests : SceneTest
 		Host.Run(0.2f); Assert.Equal("Menu", Level());
 	}
 
-	// Job 25: nuke blast; mend 6 restores the volumes.
+	// Nuke blast: the volumes are restored.
 	[Fact]
-	public void Job25_NukeBlast_MutesShowsPanelAndRestoresVolumes()
+	public void NukeBlast_MutesShowsPanelAndRestoresVolumes()
 	{
 		MAINSCRIPT.VOL = 0.8f; MAINSCRIPT.SFX = 0.6f;
 		var p = Add<UIPanelBase>("nuke");

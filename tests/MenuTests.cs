@@ -63,9 +63,9 @@ public class MenuTests : SceneTest
 
 	static void Esc() { Host.Press(KeyCode.Escape); Host.Frame(); }
 
-	// Job 9: the current panel selects a ball; compra pays CASH (Credit for the last), counts it, pads the texts, plays the coin; all balls queue the award.
+	// The current panel selects a ball; compra pays CASH (Credit for the last), counts it, pads the texts, plays the coin; all balls queue the award.
 	[Fact]
-	public void Job9_BallShop_BuysEveryBallAndQueuesTheAward()
+	public void BallShop_BuysEveryBallAndQueuesTheAward()
 	{
 		Build.SignIn();
 		PlayerPrefs.SetInt("CASH", 1350);
@@ -81,9 +81,9 @@ public class MenuTests : SceneTest
 		Assert.Contains(Achievement.ComprouBalls, Achievement.achievementsList);
 	}
 
-	// Job 10: a bonus costs 20 Credit and is counted under its MAINSCRIPT.bonus key.
+	// A bonus costs 20 Credit and is counted under its MAINSCRIPT.bonus key.
 	[Fact]
-	public void Job10_BonusShop_BuysWithCredit()
+	public void BonusShop_BuysWithCredit()
 	{
 		PlayerPrefs.SetInt("Credit", 45);
 		var s = Make<CompraBonus>();
@@ -104,9 +104,9 @@ public class MenuTests : SceneTest
 		return s;
 	}
 
-	// Job 11: buying the dual cannon or selecting the owned gatling sets CANNSEC and queues its award.
+	// Buying the dual cannon or selecting the owned gatling sets CANNSEC and queues its award.
 	[Fact]
-	public void Job11_CannonShop_BuysOrSelectsAndQueuesTheAward()
+	public void CannonShop_BuysOrSelectsAndQueuesTheAward()
 	{
 		Build.SignIn();
 		PlayerPrefs.SetInt("CASH", 5100);
@@ -124,9 +124,9 @@ public class MenuTests : SceneTest
 		Assert.Contains(Achievement.ComprouGattling, Achievement.achievementsList);
 	}
 
-	// Job 12: buying a trap sets TRAP0n, swaps its material, toggles its price and hides buy.
+	// Buying a trap sets TRAP0n, swaps its material, toggles its price and hides buy.
 	[Fact]
-	public void Job12_TrapShop_BuysATrap()
+	public void TrapShop_BuysATrap()
 	{
 		PlayerPrefs.SetInt("CASH", 1000);
 		var s = Make<CompraTraps>();
@@ -155,7 +155,7 @@ public class MenuTests : SceneTest
 		Assert.Equal(0, PlayerPrefs.GetInt(cur));
 	}
 
-	// Jobs 9-12: each slot's price in its currency; one short brings in "notenough" and takes nothing.
+	// Each slot's price in its currency; one short brings in "notenough" and takes nothing.
 	[Fact]
 	public void Shops_PriceTables_AndNotEnough()
 	{
@@ -172,7 +172,7 @@ public class MenuTests : SceneTest
 		for (int i = 0; i < 7; i++) Price(t, t.manager2, t.manager1, i, "CASH", tp[i]);
 	}
 
-	// Jobs 9, 12: season slots stay locked (locker shown, buy hidden) until their season is unlocked.
+	// Season slots stay locked (locker shown, buy hidden) until their season is unlocked.
 	[Fact]
 	public void Shops_SeasonSlotsLockedUntilUnlocked()
 	{
@@ -203,9 +203,9 @@ public class MenuTests : SceneTest
 		return s;
 	}
 
-	// Job 13: played the day after (real yesterday, so month ends on the 1st), the next day's bonus (up to the fifth) goes to CASH; OK stores today.
+	// Played the day after (real yesterday, so month ends on the 1st), the next day's bonus (up to the fifth) goes to CASH; OK stores today.
 	[Fact]
-	public void Job13_DailyBonus_ConsecutiveDayAddsTheDaysBonus()
+	public void DailyBonus_ConsecutiveDayAddsTheDaysBonus()
 	{
 		for (int b = 0; b < 6; b++)
 		{
@@ -224,7 +224,7 @@ public class MenuTests : SceneTest
 		}
 	}
 
-	// Job 13: the same day adds nothing and keeps the count, also when OK was not pressed; a missed day adds nothing and starts again.
+	// The same day adds nothing and keeps the count, also when OK was not pressed; a missed day adds nothing and starts again.
 	[Fact]
 	public void DailyBonus_SameDayNothing_MissedDayRestarts()
 	{
@@ -242,9 +242,9 @@ public class MenuTests : SceneTest
 		Assert.Equal(100, PlayerPrefs.GetInt("CASH"));
 	}
 
-	// Job 14: opens at the most advanced unlocked season; the arrows show only where they lead.
+	// Opens at the most advanced unlocked season; the arrows show only where they lead.
 	[Fact]
-	public void Job14_LevelSelect_OpensAtLastSeasonWithArrows()
+	public void LevelSelect_OpensAtLastSeasonWithArrows()
 	{
 		ControleBotoes.index = -1;
 		PlayerPrefs.SetInt("FallUnlocked", 1);
@@ -272,9 +272,9 @@ public class MenuTests : SceneTest
 		Assert.Equal(destino, NewLoading.destino);
 	}
 
-	// Job 15: Escape goes back to panel 0 or "empty", and from there (or at once) to "LoadingEZ" with destino 3 or 6.
+	// Escape goes back to panel 0 or "empty", and from there (or at once) to "LoadingEZ" with destino 3 or 6.
 	[Fact]
-	public void Job15_BackKey_GoesBackAPanelOrLeaves()
+	public void BackKey_GoesBackAPanelOrLeaves()
 	{
 		var r = Make<Retorna2>();
 		var o = Make<RetornaOptions>();
@@ -293,9 +293,9 @@ public class MenuTests : SceneTest
 		Leaves<RetornaOptions>(3, s => Build.Panel(s.panelManager, 0).name = "empty");
 	}
 
-	// Job 16: pickpannel opens panel N; Tab3D enlarges its tab while current; the credits roll and a tap moves on.
+	// pickpannel opens panel N; Tab3D enlarges its tab while current; the credits roll and a tap moves on.
 	[Fact]
-	public void Job16_MenuHelpers_OpenPanelEnlargeTabRollCredits()
+	public void MenuHelpers_OpenPanelEnlargeTabRollCredits()
 	{
 		pickpannel.index = 2;
 		var p = Make<pickpannel>();

@@ -3,8 +3,8 @@ using Xunit;
 
 public class ScreenTests : SceneTest
 {
-	[Fact] // Job 1: first splash until a tap, fade, second splash with its sound, fade, then "Entrada".
-	public void Job1_Splash_SwapsOnTapThenLoadsEntrada()
+	[Fact] // First splash until a tap, fade, second splash with its sound, fade, then "Entrada".
+	public void Splash_SwapsOnTapThenLoadsEntrada()
 	{
 		CameraFade fade = Add<CameraFade>("Main Camera");
 		GameObject first = new GameObject("cylavia"), second = new GameObject("galbelor");
@@ -28,8 +28,8 @@ public class ScreenTests : SceneTest
 		Assert.True(fade.CurrentColor.a > 0.8f);
 	}
 
-	[Fact] // Job 2: each tap shows the next of five pages, then the loading screen and "Menu".
-	public void Job2_Tutorial_PagesThenLoadsMenu()
+	[Fact] // Each tap shows the next of five pages, then the loading screen and "Menu".
+	public void Tutorial_PagesThenLoadsMenu()
 	{
 		TUTORIAL t = Add<TUTORIAL>("Tutorial");
 		Texture2D[] pages = { t.tuto1 = new Texture2D(400, 300), t.tuto2 = new Texture2D(400, 300), t.tuto3 = new Texture2D(400, 300), t.tuto4 = new Texture2D(400, 300), t.tuto5 = new Texture2D(400, 300) };
@@ -46,8 +46,8 @@ public class ScreenTests : SceneTest
 		Assert.Equal("Menu", Application.loadedLevelName);
 	}
 
-	[Fact] // Job 29: without login data every button stays disabled and says so.
-	public void Job29_OpenFeintTest_ButtonsDisabledWithoutLoginData()
+	[Fact] // Without login data every button stays disabled and says so.
+	public void OpenFeintTest_ButtonsDisabledWithoutLoginData()
 	{
 		Add<OpenFeintTest>("OpenFeintTest");
 		for (int y = 50; y < 400; y += 100)
@@ -61,8 +61,8 @@ public class ScreenTests : SceneTest
 		Assert.True(GUI.enabled);
 	}
 
-	[Fact] // Job 30: the object renames itself and shows the time the native side sends.
-	public void Job30_GCTestObject_ShowsReceivedTime()
+	[Fact] // The object renames itself and shows the time the native side sends.
+	public void GCTestObject_ShowsReceivedTime()
 	{
 		GameObject g = new GameObject("label");
 		GUIText text = g.AddComponent<GUIText>();

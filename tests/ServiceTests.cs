@@ -14,9 +14,9 @@ public class ServiceTests : SceneTest
 
 	[DllImport("__Internal")] static extern void _SetStoreAnswer(int code);
 
-	// Job 4: Start centres and shows AdWhirl; every 30 s the spot swaps between AdWhirl and Tapjoy.
+	// Start centres and shows AdWhirl; every 30 s the spot swaps between AdWhirl and Tapjoy.
 	[Fact]
-	public void Job4_Banners_StartCentresAdWhirl_SwapsWithTapjoyEvery30s()
+	public void Banners_StartCentresAdWhirl_SwapsWithTapjoyEvery30s()
 	{
 		Add<ControleBanners>("banners");
 		Host.Frame(1);
@@ -32,9 +32,9 @@ public class ServiceTests : SceneTest
 		Assert.Equal((500, -500, true), TjSpot());
 	}
 
-	// Job 4: SetPos moves the one showing; ApagaAd hides both and stops the swap; SetVisible(true) shows both at the spot.
+	// SetPos moves the one showing; ApagaAd hides both and stops the swap; SetVisible(true) shows both at the spot.
 	[Fact]
-	public void Job4_Banners_SetPosMovesShowingOne_ApagaAdHidesAndStopsSwap_SetVisibleShows()
+	public void Banners_SetPosMovesShowingOne_ApagaAdHidesAndStopsSwap_SetVisibleShows()
 	{
 		Add<ControleBanners>("banners");
 		Host.Frame(1);
@@ -58,9 +58,9 @@ public class ServiceTests : SceneTest
 	static void Tap(int guiY) { Host.Click(65, Screen.height - guiY - 10); Host.Frame(); Host.Frame(); }
 	static string Label() { return GUI.Drawn.Find(d => d.Kind == "Label").Text; }
 
-	// Job 5: the Tapjoy screen's buttons award, spend and get points, show offers, the featured app and a display ad; Escape quits.
+	// The Tapjoy screen's buttons award, spend and get points, show offers, the featured app and a display ad; Escape quits.
 	[Fact]
-	public void Job5_TapjoyScreen_ButtonsReachTapjoy_LabelShowsTotal_EscapeQuits()
+	public void TapjoyScreen_ButtonsReachTapjoy_LabelShowsTotal_EscapeQuits()
 	{
 		Add<TapjoyUnitTest>("tapjoy");
 		Host.Frame();
@@ -79,9 +79,9 @@ public class ServiceTests : SceneTest
 		Assert.True(Application.QuitCalled);
 	}
 
-	// Job 5: a spend above the balance fails, seen through DidRequestFailed: the label tells of the error.
+	// A spend above the balance fails, seen through DidRequestFailed: the label tells of the error.
 	[Fact]
-	public void Job5_TapjoyScreen_SpendAboveBalanceReportsError()
+	public void TapjoyScreen_SpendAboveBalanceReportsError()
 	{
 		Add<TapjoyUnitTest>("tapjoy");
 		Host.Frame();
@@ -90,9 +90,9 @@ public class ServiceTests : SceneTest
 		Assert.Equal(0, Tj.Balance);
 	}
 
-	// Job 6: a shop's Buy event, a page view and a custom variable reach the tracker.
+	// A shop's Buy event, a page view and a custom variable reach the tracker.
 	[Fact]
-	public void Job6_Analytics_ShopBuyPageViewAndVariableReachTracker()
+	public void Analytics_ShopBuyPageViewAndVariableReachTracker()
 	{
 		PlayerPrefs.SetInt("Credit", 20);
 		CompraBonus s = Add<CompraBonus>("shop");
@@ -122,9 +122,9 @@ public class ServiceTests : SceneTest
 		return st;
 	}
 
-	// Job 7: a purchase polled to its end is not authorised by the unpaid store; a paid answer only when asked.
+	// A purchase polled to its end is not authorised by the unpaid store; a paid answer only when asked.
 	[Fact]
-	public void Job7_Store_PolledUntilFinished_NotAuthorisedUnlessPaid()
+	public void Store_PolledUntilFinished_NotAuthorisedUnlessPaid()
 	{
 		StoreManager s = StoreManager.GetInstance();
 		Assert.Equal(St.TRANSACTION_FINISHED_NOT_AUTHORIZED, Buy(PlushConstantes.PLUSH_CASH_6000));
@@ -167,9 +167,9 @@ public class ServiceTests : SceneTest
 		return c;
 	}
 
-	// Job 8: converts turn credits into cash or bring in "notenough"; AdWhirl is hidden and the swap stopped while open, both banners shown when it goes.
+	// Converts turn credits into cash or bring in "notenough"; AdWhirl is hidden and the swap stopped while open, both banners shown when it goes.
 	[Fact]
-	public void Job8_Credits_ConvertsOrBringsInNotEnough_BannersHiddenWhileOpen()
+	public void Credits_ConvertsOrBringsInNotEnough_BannersHiddenWhileOpen()
 	{
 		CreditControl c = Open(600);
 		foreach (string m in new[] { "convertCredit1", "convertCredit2", "convertCredit3", "convertCredit1" }) c.SendMessage(m);
@@ -185,9 +185,9 @@ public class ServiceTests : SceneTest
 		Assert.True(Tj.BannerShown);
 	}
 
-	// Job 8: billing answers unpaid: "erro", nothing added; a paid answer (asked by the test) adds the credits.
+	// Billing answers unpaid: "erro", nothing added; a paid answer (asked by the test) adds the credits.
 	[Fact]
-	public void Job8_Credits_BillingUnpaidBringsInErro_PaidAddsCredits()
+	public void Credits_BillingUnpaidBringsInErro_PaidAddsCredits()
 	{
 		CreditControl c = Open(50);
 		c.SendMessage("compraCredit1");
@@ -205,9 +205,9 @@ public class ServiceTests : SceneTest
 		Assert.Contains("trackEvent(In-App, Purchased, " + CreditControl.id2 + ", 1)", Tracker.Instance.Calls);
 	}
 
-	// Job 8: Tapjoy points gained since last time become credits, at opening and on return to the app.
+	// Tapjoy points gained since last time become credits, at opening and on return to the app.
 	[Fact]
-	public void Job8_Credits_TapjoyPointsGainedBecomeCredits()
+	public void Credits_TapjoyPointsGainedBecomeCredits()
 	{
 		CreditControl c = Open(50, 30);
 		Assert.Equal((80, "0080"), (PlayerPrefs.GetInt("Credit"), c.credits1.Text));

@@ -24,9 +24,9 @@ public class TrapTests : SceneTest
 
 	static void Tap(float x, float y) { Host.Click(x, y); Host.Frame(); }
 
-	// Job 17: owned traps sit on the buttons; a tap on the ground (not on a button corner) places the selected one; teste hands it over and loads "LoadingEZ".
+	// Owned traps sit on the buttons; a tap on the ground (not on a button corner) places the selected one; teste hands it over and loads "LoadingEZ".
 	[Fact]
-	public void Job17_TrapPlacement_PlacesAndHandsOver()
+	public void TrapPlacement_PlacesAndHandsOver()
 	{
 		var s = Scene();
 		Assert.Same(s.botoes[0].transform, s.Traps[1].transform.parent);
@@ -52,9 +52,9 @@ public class TrapTests : SceneTest
 		Assert.Equal(1, NewLoading.destino);
 	}
 
-	// Job 17, mend 5: usada is by trap: a trap placed from slot 1 marks trap 3 only; taken back, it is no longer used; back leaves with destino 6.
+	// usada is by trap: a trap placed from slot 1 marks trap 3 only; taken back, it is no longer used; back leaves with destino 6.
 	[Fact]
-	public void Job17_Mend5_UsedByTrapNotSlot_TakenBackIsUnused()
+	public void TrapPlacement_UsedByTrapNotSlot_TakenBackIsUnused()
 	{
 		var s = Scene();
 		s.SendMessage("seleciona1");
